@@ -33,6 +33,7 @@ public class CarAction : MonoBehaviour {
 			print("othr trigger----------------------------- >>>>>>> " + other.tag);
             PlayerPrefs.SetInt("levelcomplete",1);
 			PlayerPrefs.SetInt("time_stop",1);
+			PlayerPrefs.SetInt("SpawnPointNo",0);
 
 			if (PlayerPrefs.GetString("GameMode", "Desert") == "Desert")
 			{

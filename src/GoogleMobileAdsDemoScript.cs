@@ -35,9 +35,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     // The video ad is shared by every Garage load, so a destroyed script lets go of its events.
     void OnDestroy()
     {
-        rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
-        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
-        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+        RewardBasedVideoAd.Instance.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandleRewardBasedVideoClosed;
     }
 
     void RequestInterstitial()

@@ -252,6 +252,7 @@ public class Homemanager : MonoBehaviour
                 GoogleMobileAdsDemoScript.instance.ShowInterstitial();
                 loader_level_scn.SetActive(true);
                 PlayerPrefs.SetInt("LevelID", level_id);
+                PlayerPrefs.SetInt("SpawnPointNo", 0);
                 int currentlevelNo = PlayerPrefs.GetInt("LevelID");
                 print("Mode 1 = Level no----- > =================>" + currentlevelNo);
                 SceneManager.LoadSceneAsync("tarrein 2");
@@ -270,6 +271,7 @@ public class Homemanager : MonoBehaviour
                 GoogleMobileAdsDemoScript.instance.ShowInterstitial();
                 loader_level_scn.SetActive(true);
                 PlayerPrefs.SetInt("LevelID", level_id);
+                PlayerPrefs.SetInt("SpawnPointNo", 0);
                 int currentlevelNo = PlayerPrefs.GetInt("LevelID");
                 print("Mode 2 = Level no----- > =================>" + currentlevelNo);
                 SceneManager.LoadSceneAsync("tarrein 2");
@@ -289,6 +291,7 @@ public class Homemanager : MonoBehaviour
                 GoogleMobileAdsDemoScript.instance.ShowInterstitial();
                 loader_level_scn.SetActive(true);
                 PlayerPrefs.SetInt("LevelID", level_id);
+                PlayerPrefs.SetInt("SpawnPointNo", 0);
                 int currentlevelNo = PlayerPrefs.GetInt("LevelID");
                 print("Mode 2 = Level no----- > =================>" + currentlevelNo);
                 SceneManager.LoadSceneAsync("tarrein 2");

@@ -25,12 +25,22 @@ public abstract class GameTest : IDisposable
         Engine.LoadScene(scene);
     }
 
+    /// <summary>Loads SCENE in the same session, as the game's own scene changes do.</summary>
+    protected static void Reload(string scene) => Engine.LoadScene(scene);
+
     protected static void Do(params string[] commands) { foreach (var c in commands) Host.Execute(c); }
     protected string Output => output.ToString();
     protected string DataPath => data;
     protected static GameObject Obj(string name) => Host.Find(name, false);
     protected static string TextOf(string name) => Obj(name).GetComponent<Text>().text;
     protected static int Pref(string key) => PlayerPrefs.GetInt(key);
+    protected static GameObject Car => GameObject.FindGameObjectWithTag("Player");
+    protected static GameObject Child(string name, params int[] path)
+    {
+        var t = Obj(name).transform;
+        foreach (int i in path) t = t.GetChild(i);
+        return t.gameObject;
+    }
 
     public void Dispose()
     {

@@ -45,10 +45,18 @@ namespace UnityEngine
 
         public static void Register(string scene, Action builder) => builders[scene] = builder;
 
-        /// <summary>Starts afresh: no scene, time zero, keys up, PlayerPrefs read from dataPath.</summary>
+        static List<(FieldInfo field, object value)> statics;
+
+        /// <summary>Starts afresh, as a new run of the app: the scripts' static fields back to their
+        /// first values, no scene, time zero, keys up, PlayerPrefs read from dataPath.</summary>
         public static void Reset(string dataPath)
         {
+            statics ??= typeof(Engine).Assembly.GetTypes()
+                .Where(t => !(t.Namespace ?? "").StartsWith("UnityEngine") && !t.Name.Contains('<') && !t.IsGenericTypeDefinition)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .Where(f => !f.IsInitOnly && !f.IsLiteral).Select(f => (f, f.GetValue(null))).ToList();
             foreach (var g in objects.ToList()) DestroyNow(g);
+            foreach (var (field, value) in statics) field.SetValue(null, value);
             objects.Clear(); coroutines.Clear(); pendingDestroy.Clear(); contacts.Clear(); Exceptions.Clear();
             pendingScene = null; activeScene = "";
             Time.time = 0; Time.timeScale = 1; Time.deltaTime = FrameStep;

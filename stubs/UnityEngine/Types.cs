@@ -94,13 +94,25 @@ namespace UnityEngine
 
     public static class Input
     {
-        static HashSet<KeyCode> held = new HashSet<KeyCode>(), last = new HashSet<KeyCode>(), now = new HashSet<KeyCode>();
-        internal static void Reset() { held.Clear(); last.Clear(); now.Clear(); }
-        internal static void Set(KeyCode key, bool down) { if (down) held.Add(key); else held.Remove(key); }
-        internal static void NextFrame() { last = now; now = new HashSet<KeyCode>(held); }
+        static HashSet<KeyCode> held = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>(), now = new HashSet<KeyCode>(),
+            down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        internal static void Reset() { held.Clear(); pressed.Clear(); now.Clear(); down.Clear(); up.Clear(); }
+        internal static void Set(KeyCode key, bool hold)
+        {
+            if (!hold) { held.Remove(key); return; }
+            held.Add(key);
+            pressed.Add(key);
+        }
+        internal static void NextFrame()
+        {
+            down = new HashSet<KeyCode>(pressed);
+            pressed.Clear();
+            up = new HashSet<KeyCode>(now.Where(k => !held.Contains(k)));
+            now = new HashSet<KeyCode>(held);
+        }
         public static bool GetKey(KeyCode key) => now.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => now.Contains(key) && !last.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => !now.Contains(key) && last.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
     }
 
     public static class Debug
