@@ -87,9 +87,8 @@ public class Show_ofline_ads_landscap : MonoBehaviour
     public void ShowOfflineAds(Image image)
     {
         print("i-----------------------ii-?   >>>   " + i);
-        // This reset happens at the start of every call, including recursive ones, so a file with
-        // suffix 3 or above is never loaded.
-        if (i == 3)
+        // i wraps at totalcount, also when fewer promotions are cached than before.
+        if (i >= PlayerPrefs.GetInt("totalcount", 0))
         {
             i = 0;
         }
@@ -148,14 +147,13 @@ public class Show_ofline_ads_landscap : MonoBehaviour
     }
     /// <summary>
     /// Uses the same rotation, but loads an icon into image and a landscape picture into image1
-    /// from icon_texture and landscape_texture files that share the suffix. The retry branch runs
-    /// only when both files are missing. When just one of them exists, the else branch prints and
-    /// returns without advancing i, so the next call tries the same suffix again.
+    /// from icon_texture and landscape_texture files that share the suffix. A suffix with either
+    /// file missing is passed over like a missing one.
     /// </summary>
     public void ShowOfflineAds1(Image image, Image image1)
     {
         print("i-----------------------ii-?   >>>   " + i);
-        if (i == 3)
+        if (i >= PlayerPrefs.GetInt("totalcount", 0))
         {
             i = 0;
         }
@@ -169,7 +167,7 @@ public class Show_ofline_ads_landscap : MonoBehaviour
         Texture2D texture1 = new Texture2D(1, 1);
         print(" File.Exists-----------------------------?      " + File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + i));
         print(" File.Exists-----------------------------?      " + File.Exists(Application.persistentDataPath + "/" + "icon_texture" + i));
-        if (!File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + i) && !File.Exists(Application.persistentDataPath + "/" + "icon_texture" + i))
+        if (!File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + i) || !File.Exists(Application.persistentDataPath + "/" + "icon_texture" + i))
         {
             i++;
             j++;
