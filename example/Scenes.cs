@@ -306,7 +306,7 @@ public static class Scenes
 
         var load = Go("LevelLoad").AddComponent<LevelLoad>();
         load.SpawnPoint = Make(2, i => Go("SpawnPoint" + i).transform);
-        load.SpawnPoint[1].position = new Vector3(0, 0, 100);
+        load.SpawnPoint[1].position = new Vector3(0, 0, 105);
 
         var gen = Go("LevelGenrator").AddComponent<LevelGenrator>();
         gen.FinishPointMetrial = new Material("Finish");
@@ -337,7 +337,7 @@ public static class Scenes
         gen.Lava_Fire_effect = Prefab("LavaFire");
 
         var timer = Go("Timer").AddComponent<TimerDown>();
-        timer._text = Label("Time", ui, "00:00");
+        timer._text = Label("TimerText", ui, "00:00");
         timer.SecList = DesertLimits.ToList();
         timer.Mode_2_SecList = MountainLimits.ToList();
         timer.Mode_3_SecList = VolcanoLimits.ToList();
