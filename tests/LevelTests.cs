@@ -231,9 +231,11 @@ public class LevelTests : GameTest
     [Fact]
     public void ALevelStartedAfterAFinishedOneCountsTimeAndCanBeCompleted()
     {
-        Finish("Desert", 0, 5, 0);
+        Level();
+        Do("touch Start", "touch SavePoint", "wait 5", "touch finish", "wait 2.1");
         Reload(Scenes.Level);
         Do("wait 0.1", "click StarDescription SetActive 0", "touch Start", "key UpArrow 3.1");
+        Assert.Equal(0, Car.transform.position.z);
         Assert.Equal("00:03", TextOf("TimerText"));
         Assert.Equal(Vehicle.enginePower, Vehicle.Wheel_Colliders[0].motorTorque);
         Replay(3);
