@@ -75,7 +75,7 @@ public static class Host
         foreach (object receiver in target.GetComponents<MonoBehaviour>().Cast<object>().Append(target))
         {
             var info = receiver.GetType().GetMethods(Methods).FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
-            if (info == null || called && receiver == target) continue;
+            if (info == null || called && ReferenceEquals(receiver, target)) continue;
             called = true;
             try { info.Invoke(receiver, info.GetParameters().Select((p, i) => Arg(args[i], p.ParameterType)).ToArray()); }
             catch (TargetInvocationException e)

@@ -243,7 +243,7 @@ namespace UnityEngine
             for (Type type = from.GetType(); type != typeof(Object); type = type.BaseType)
                 foreach (var f in type.GetFields(Any | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly) continue;
                     bool engine = type.Namespace != null && type.Namespace.StartsWith("UnityEngine");
                     if (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
                     f.SetValue(to, MapValue(f.GetValue(from), map));
