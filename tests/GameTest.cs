@@ -2,6 +2,7 @@
 // folder, and reads back what the run printed.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -35,6 +36,7 @@ public abstract class GameTest : IDisposable
     protected static string TextOf(string name) => Obj(name).GetComponent<Text>().text;
     protected static int Pref(string key) => PlayerPrefs.GetInt(key);
     protected static GameObject Car => GameObject.FindGameObjectWithTag("Player");
+    protected static Transform[] Children(GameObject g) => Enumerable.Range(0, g.transform.childCount).Select(g.transform.GetChild).ToArray();
     protected static GameObject Child(string name, params int[] path)
     {
         var t = Obj(name).transform;

@@ -134,7 +134,7 @@ public class LevelTests : GameTest
         Do("touch Coin");
         Assert.False(coin.transform.GetChild(0).gameObject.activeSelf);
         Do("wait 0.02");
-        Assert.Equal(new[] { "CoinCollect(Clone)" }, coin.transform.Cast<Transform>().Where(t => t.name.EndsWith("(Clone)")).Select(t => t.name));
+        Assert.Equal(new[] { "CoinCollect(Clone)" }, Children(coin).Where(t => t.name.EndsWith("(Clone)")).Select(t => t.name));
         Assert.True(Obj("CoinSound").GetComponent<AudioSource>().isPlaying);
         Assert.Equal(1, Pref("Collected_coin"));
         Assert.Equal("1", TextOf("Coins"));
@@ -265,11 +265,11 @@ public class LevelTests : GameTest
         Assert.True(Vehicle.car_Blast_sound.isPlaying);
         Assert.Same(Vehicle.car_meshs[0], Car.transform.GetChild(0).GetChild(1).GetChild(1).GetChild(0).GetComponent<MeshFilter>().mesh);
         Assert.Equal(1, Vehicle.ColorPaint_maretial.GetFloat("_Metallic"));
-        Assert.Single(Car.transform.Cast<Transform>(), t => t.name == "Fire(Clone)");
+        Assert.Single(Children(Car), t => t.name == "Fire(Clone)");
         Assert.Equal(1, Copies("Explosion"));
         AssertWheelsThrownOffByPattern();
         Do("touch over CarBody", "wait 2.9");
-        Assert.Single(Car.transform.Cast<Transform>(), t => t.name == "Fire(Clone)");
+        Assert.Single(Children(Car), t => t.name == "Fire(Clone)");
         Assert.Equal(0, Copies("Explosion"));
         Assert.False(Obj("LevelFailed").activeSelf);
         Do("wait 0.2");
@@ -329,7 +329,7 @@ public class LevelTests : GameTest
         Do("touch BarrelRight");
         Assert.Equal(6000, body.force.y, 1);
         Assert.NotNull(Obj("BarrelRight").GetComponent<Rigidbody>());
-        Assert.Single(Car.transform.Cast<Transform>(), t => t.name == "Explosion(Clone)");
+        Assert.Single(Children(Car), t => t.name == "Explosion(Clone)");
         Assert.Same(Vehicle.car_meshs[1], Car.transform.GetChild(0).GetChild(1).GetChild(2).GetComponent<MeshFilter>().mesh);
         Do("touch SavePoint");
         Assert.Equal(1, Pref("SpawnPointNo"));
@@ -416,8 +416,8 @@ public class LevelTests : GameTest
     {
         Level();
         var barrel = Obj("FireBarrelRight(Clone)").transform;
-        var fire = barrel.Cast<Transform>().Single(t => t.name == "BarrelFire(Clone)");
-        var smoke = barrel.Cast<Transform>().Single(t => t.name == "BarrelSmoke(Clone)");
+        var fire = Children(barrel.gameObject).Single(t => t.name == "BarrelFire(Clone)");
+        var smoke = Children(barrel.gameObject).Single(t => t.name == "BarrelSmoke(Clone)");
         Assert.Equal(new Vector3(0, 1.2f, 0), fire.localPosition);
         Assert.Equal(new Vector3(2, 2, 2), smoke.localScale);
         Assert.Equal(barrel.position + new Vector3(0, 2, 0), smoke.position);

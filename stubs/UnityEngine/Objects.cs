@@ -90,11 +90,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) => Engine.Live().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (var m in components.OfType<MonoBehaviour>().ToList())
-                Engine.Call(m, methodName, value == null ? new object[0] : new[] { value });
-        }
     }
 
     public class Component : Object
@@ -107,7 +102,6 @@ namespace UnityEngine
         public T GetComponent<T>() => go.GetComponent<T>();
         public Component GetComponent(Type type) => go.GetComponent(type);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component
@@ -124,10 +118,9 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName)
             => Engine.Start(this, (IEnumerator)GetType().GetMethod(methodName, Engine.Any).Invoke(this, null), methodName);
         public void StopCoroutine(string methodName) => Engine.coroutines.RemoveAll(c => c.owner == this && c.method == methodName);
-        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentT;
         internal List<Transform> children = new List<Transform>();
@@ -138,7 +131,6 @@ namespace UnityEngine
         public Transform parent { get => parentT; set => SetParent(value); }
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)

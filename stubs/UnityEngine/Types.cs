@@ -179,7 +179,6 @@ namespace UnityEngine
         /// <summary>The other collider, as the scripts read it.</summary>
         public Collider other => collider;
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     public class AudioSource : Behaviour
