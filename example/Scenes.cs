@@ -38,7 +38,7 @@ public static class Scenes
     static Text Label(string name, GameObject parent, string text = "") { var t = Ui(name, parent).AddComponent<Text>(); t.text = text; return t; }
     static Image Picture(string name, GameObject parent, bool active = true) => Ui(name, parent, active).AddComponent<Image>();
     static AudioSource Sound(string name, GameObject parent) => Go(name, parent.transform).AddComponent<AudioSource>();
-    static GameObject Prefab(string name, string tag = null) => Engine.Prefab(Go(name, tag: tag));
+    static GameObject Prefab(string name) => Engine.Prefab(Go(name));
     static Texture2D Tex(string name) => new Texture2D(1, 1) { name = name };
     static Sprite[] Sprites(int n) => Enumerable.Range(0, n).Select(i => Sprite.Create(Tex("Sprite" + i), new Rect(0, 0, 1, 1), new Vector2(0, 0))).ToArray();
     static T[] Make<T>(int n, Func<int, T> make) => Enumerable.Range(0, n).Select(make).ToArray();

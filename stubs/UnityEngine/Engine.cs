@@ -196,7 +196,7 @@ namespace UnityEngine
             if (o.destroyed) return;
             if (o is Component c)
             {
-                if (c is MonoBehaviour m) { coroutines.RemoveAll(x => x.owner == m); Call2(m, "OnDestroy"); }
+                if (c is MonoBehaviour m) Ending(m);
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
                 return;
@@ -205,14 +205,19 @@ namespace UnityEngine
             root.transform.parentT?.children.Remove(root.transform);
             foreach (var g in Hierarchy(root).ToList())
             {
-                foreach (var m in g.components.OfType<MonoBehaviour>()) { coroutines.RemoveAll(x => x.owner == m); Call2(m, "OnDestroy"); }
+                foreach (var m in g.components.OfType<MonoBehaviour>()) Ending(m);
                 g.destroyed = true;
                 foreach (var comp in g.components) comp.destroyed = true;
                 objects.Remove(g);
             }
         }
 
-        static void Call2(MonoBehaviour m, string method) { if (m.awoken) Call(m, method); }
+        /// <summary>A script about to be destroyed: its coroutines end, and it gets OnDestroy if it woke.</summary>
+        static void Ending(MonoBehaviour m)
+        {
+            coroutines.RemoveAll(x => x.owner == m);
+            if (m.awoken) Call(m, "OnDestroy");
+        }
 
         // ---------------------------------------------------------------- Instantiate
 

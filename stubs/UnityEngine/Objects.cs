@@ -43,7 +43,8 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         internal Transform t;
 
-        internal GameObject(bool register) { }
+        /// <summary>A copy made by Instantiate, which adds it to the scene itself.</summary>
+        internal GameObject(bool copy) { }
         public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
         {
