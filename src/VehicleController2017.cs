@@ -102,22 +102,22 @@ public class VehicleController2017 : MonoBehaviour
 			Homemanager.instance.Set_tyre_texture(PlayerPrefs.GetInt("MYCarID", 0));
 			Homemanager.instance.Set_ColorPaint_texture(PlayerPrefs.GetInt("MYCarID", 0));
 
-			if (PlayerPrefs.GetInt("CarID", 0) == 0)
+			if (PlayerPrefs.GetInt("MYCarID", 0) == 0)
 			{
 				instance.Exhust_Fire_Flame[0].SetActive(true);
 				instance.Exhust_Fire_Flame[1].SetActive(true);
 			}
-			if (PlayerPrefs.GetInt("CarID", 0) == 1)
+			if (PlayerPrefs.GetInt("MYCarID", 0) == 1)
 			{
 				instance.Exhust_Fire_Flame[0].SetActive(true);
 				instance.Exhust_Fire_Flame[1].SetActive(true);
 			}
-			if (PlayerPrefs.GetInt("CarID", 0) == 2)
+			if (PlayerPrefs.GetInt("MYCarID", 0) == 2)
 			{
 				instance.Exhust_Fire_Flame[0].SetActive(true);
 				instance.Exhust_Fire_Flame[1].SetActive(true);
 			}
-			if (PlayerPrefs.GetInt("CarID", 0) == 3)
+			if (PlayerPrefs.GetInt("MYCarID", 0) == 3)
 			{
 				instance.Exhust_Fire_Flame[0].SetActive(true);
 				instance.Exhust_Fire_Flame[1].SetActive(true);

@@ -70,6 +70,17 @@ public class GarageTests : GameTest
     }
 
     [Fact]
+    public void ALockedCarOnShowLightsItsOwnFlamesWhateverCarIsSelected()
+    {
+        Garage(() => { PlayerPrefs.SetInt("CarID", 3); PlayerPrefs.SetInt("Car3", 3); });
+        Do("click Homemanager PrevCar", "wait 1");
+        Assert.Equal("Car2(Clone)", Car.name);
+        Assert.Empty(Engine.Exceptions);
+        Assert.All(Car.GetComponent<VehicleController2017>().Exhust_Fire_Flame, flame => Assert.True(flame.activeSelf));
+        Assert.Equal(RigidbodyInterpolation.Interpolate, Car.GetComponent<Rigidbody>().interpolation);
+    }
+
+    [Fact]
     public void J7_BuyingACarTakesTwoPressesPaysItsValueAndOwnsIt()
     {
         Garage(() => PlayerPrefs.SetInt("TotalCoins", 6000));
