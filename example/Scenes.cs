@@ -176,9 +176,11 @@ public static class Scenes
         Picture("CoinIcon", hm.Buy);
         hm.Lock = Ui("Lock", menu);
         hm.customise_panel = Ui("Customise", menu);
-        hm.customise_panel.AddComponent<Animator>();
+        var customise = hm.customise_panel.AddComponent<Animator>();
         hm.paint_panel = ShopItems("PaintPanel", hm.customise_panel);
         hm.tyre_panel = ShopItems("TyrePanel", hm.customise_panel);
+        customise.clips["Paint_panel_open_Anim"] = () => { hm.paint_panel.SetActive(true); hm.tyre_panel.SetActive(false); };
+        customise.clips["Tyre_panel_open_Anim"] = () => { hm.tyre_panel.SetActive(true); hm.paint_panel.SetActive(false); };
         hm.Paint_btn = Tab("PaintTab", hm.customise_panel);
         hm.tyre_btn = Tab("TyreTab", hm.customise_panel);
         hm.Gift = Ui("Gift", menu, false);

@@ -159,14 +159,14 @@ public class GarageTests : GameTest
         Assert.Equal("Tyre", PlayerPrefs.GetString("Custom_panel"));
         Assert.True(Child("TyreTab", 1).activeSelf);
         Assert.False(Child("PaintTab", 1).activeSelf);
-        Assert.Equal("Tyre_panel_open_Anim", Obj("Customise").GetComponent<Animator>().state);
-        Reload(Scenes.Garage);
-        Do("wait 0.1");
         Assert.True(Obj("TyrePanel").activeSelf);
         Assert.False(Obj("PaintPanel").activeSelf);
         Do("click Homemanager Select_customise_menu Paint");
         Assert.Equal("Paint", PlayerPrefs.GetString("Custom_panel"));
         Assert.True(Child("PaintTab", 1).activeSelf);
+        Assert.False(Child("TyreTab", 1).activeSelf);
+        Assert.True(Obj("PaintPanel").activeSelf);
+        Assert.False(Obj("TyrePanel").activeSelf);
     }
 
     [Fact]

@@ -193,7 +193,13 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public string state;
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0) => state = stateName;
+        /// <summary>What a state does when it is played, as the scene's clips would; the host fills it.</summary>
+        public readonly Dictionary<string, Action> clips = new Dictionary<string, Action>();
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0)
+        {
+            state = stateName;
+            if (clips.TryGetValue(stateName, out var clip)) clip();
+        }
     }
 
     public class Camera : Behaviour
