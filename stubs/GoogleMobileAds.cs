@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Google Mobile Ads SDK types beside the project's own files of that namespace
- * (GoogleMobileAds.Api): an ad loads at once when requested; showing it prints and raises its
- * opening, reward and closed events.
+ * (GoogleMobileAds.Api): an ad loads at once when requested, unless the environment variable
+ * NO_AD_FILL is 1 (no ad available); showing it prints and raises its opening, reward and closed
+ * events.
  */
 using System;
 
@@ -13,6 +14,8 @@ namespace GoogleMobileAds.Api
         {
             public AdRequest Build() => new AdRequest();
         }
+
+        internal static bool Filled => Environment.GetEnvironmentVariable("NO_AD_FILL") != "1";
     }
 
     public class AdFailedToLoadEventArgs : EventArgs
@@ -35,7 +38,11 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed;
 
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request) { loaded = true; OnAdLoaded?.Invoke(this, EventArgs.Empty); }
+        public void LoadAd(AdRequest request)
+        {
+            loaded = AdRequest.Filled;
+            if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
+        }
         public bool IsLoaded() => loaded;
         public void Show()
         {
@@ -59,8 +66,8 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId)
         {
             this.adUnitId = adUnitId;
-            loaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            loaded = AdRequest.Filled;
+            if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
         public bool IsLoaded() => loaded;
         public void Show()

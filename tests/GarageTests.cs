@@ -266,11 +266,15 @@ public class GarageTests : GameTest
     [Fact]
     public void FreeCoinsWithoutAVideoCheckTheConnection()
     {
-        Garage();
-        GoogleMobileAdsDemoScript.instance.rewardBasedVideo = new GoogleMobileAds.Api.RewardBasedVideoAd();
-        Do("click Homemanager ClickOnGetCoin");
-        Assert.True(Obj("VideoPanel").activeSelf);
-        for (int i = 0; i < 100 && TextOf("Message").StartsWith("No video"); i++) { Do("wait 0.02"); Thread.Sleep(20); }
+        System.Environment.SetEnvironmentVariable("NO_AD_FILL", "1");
+        try
+        {
+            Garage();
+            Do("click Homemanager ClickOnGetCoin");
+            Assert.True(Obj("VideoPanel").activeSelf);
+            for (int i = 0; i < 100 && TextOf("Message").StartsWith("No video"); i++) { Do("wait 0.02"); Thread.Sleep(20); }
+        }
+        finally { System.Environment.SetEnvironmentVariable("NO_AD_FILL", null); }
         Assert.Equal("Check your internet connection and try again.\n", TextOf("Message"));
         Assert.True(Obj("Close").activeSelf);
         Assert.Equal(0, Pref("TotalCoins"));

@@ -1,9 +1,10 @@
 /*
  * Stand-in for the Unity engine's player loop, which the host program (example/) drives: scene
  * loading through registered builders, the messages (Awake, OnEnable, Start, Update, LateUpdate,
- * OnTriggerEnter/Stay/Exit, OnCollisionEnter, OnDestroy), coroutines on game time, Instantiate that
- * copies a hierarchy and re-points references inside it, deferred Destroy, prefabs kept outside the
- * scene, held keys and the contacts that the host delivers.
+ * OnTriggerEnter/Stay/Exit, OnCollisionEnter, OnDestroy), coroutines on game time (frames keep to
+ * real time while one waits on the network), Instantiate that copies a hierarchy and re-points
+ * references inside it, deferred Destroy, prefabs kept outside the scene, held keys and the contacts
+ * that the host delivers.
  */
 using System;
 using System.Collections;
@@ -171,6 +172,8 @@ namespace UnityEngine
                 if (trigger && obj && part) Deliver(obj, part, "OnTriggerStay");
             foreach (var m in Running().Where(m => !m.started)) { m.started = true; Call(m, "Start"); }
             foreach (var m in Running().Where(m => m.started)) Call(m, "Update");
+            // While a coroutine waits on the network, frames keep to real time, as Unity's do.
+            if (coroutines.Any(c => c.wait is WWW www && !www.isDone)) System.Threading.Thread.Sleep((int)(FrameStep * 1000));
             Resume(c => c.wait == null || c.wait is WaitForSeconds && Time.time >= c.until - 1e-4f
                 || c.wait is WWW www && www.isDone || c.wait is Coroutine o && o.done
                 || !(c.wait is WaitForSeconds || c.wait is WaitForEndOfFrame || c.wait is WWW || c.wait is Coroutine));
