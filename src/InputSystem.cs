@@ -1,6 +1,7 @@
 /*
- * The level scene's manager. Awake readies a fresh run: the run's flags go back to 0, the coin count
- * too on a fresh start (SpawnPointNo 0), and the music plays unless it is off. Every frame of the run
+ * The level scene's manager. Awake readies a run: the run's flags go back to 0, and on a fresh start
+ * (SpawnPointNo 0) the start-line flag and the coin count too, while a restart from a save point
+ * keeps the run and its clock going; the music plays unless it is off. Every frame of the run
  * it turns the arrow keys and space into VehicleController2017.Move for the car that LevelLoad hands
  * it. It also holds the level's prefabs, panels, sounds and coin counts that the other scripts read.
  */
@@ -37,10 +38,10 @@ public class InputSystem : MonoBehaviour
         PlayerPrefs.SetInt("gameover", 0);
         PlayerPrefs.SetInt("time_stop", 0);
         PlayerPrefs.SetInt("levelcomplete", 0);
-        PlayerPrefs.SetInt("gameStart", 0);
         PlayerPrefs.SetInt("car_crash_sound", 0);
         if (PlayerPrefs.GetInt("SpawnPointNo", 0) == 0)
         {
+            PlayerPrefs.SetInt("gameStart", 0);
             PlayerPrefs.SetInt("Collected_coin", 0);
         }
         Collect_Coin.text = PlayerPrefs.GetInt("Collected_coin", 0).ToString();
@@ -59,10 +60,7 @@ public class InputSystem : MonoBehaviour
         }
         // A finish or a wreck ends the run; from then on the throttle stays at 0.
         bool running = PlayerPrefs.GetInt("gameover", 0) == 0 && PlayerPrefs.GetInt("levelcomplete", 0) == 0;
-        if (running)
-        {
-            up_arrow_flag = Input.GetKey(KeyCode.UpArrow);
-        }
+        up_arrow_flag = running && Input.GetKey(KeyCode.UpArrow);
         float steer = 0;
         if (running && Input.GetKey(KeyCode.LeftArrow))
         {

@@ -82,16 +82,14 @@ public class LevelTests : GameTest
     [Fact]
     public void ARunRestartedAfterASavePointResumesItsTimeCoinsAndPlace()
     {
-        Level(setUp: () =>
-        {
-            PlayerPrefs.SetInt("SpawnPointNo", 1);
-            PlayerPrefs.SetFloat("timerTime", 30);
-            PlayerPrefs.SetInt("Collected_coin", 2);
-        });
+        Level();
+        Do("touch Start", "touch Coin", "wait 30", "touch SavePoint", "touch over CarBody", "wait 3");
+        Reload(Scenes.Garage);
+        Do("wait 0.1", "click Homemanager clickOnContinus", "wait 0.1", "click StarDescription SetActive 0");
         Assert.Equal(105, Car.transform.position.z);
         Assert.False(Obj("SpawnPoint1").activeSelf);
-        Assert.Equal("2", TextOf("Coins"));
-        Do("touch Start", "wait 1.5");
+        Assert.Equal("1", TextOf("Coins"));
+        Do("wait 1.5");
         Assert.Equal("00:31", TextOf("TimerText"));
     }
 
@@ -116,13 +114,17 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void AfterAWreckTheUpArrowGivesNoThrottle()
+    public void AfterAWreckOrAFinishTheUpArrowGivesNoThrottle()
     {
         Level();
         Do("touch Start", "key UpArrow 0.1", "touch over CarBody", "key UpArrow 0.5");
         Assert.False(InputSystem.instance.up_arrow_flag);
         Assert.Equal(0, InputSystem.instance.motorInput);
         Assert.All(Vehicle.Wheel_Colliders, w => Assert.False(w.enabled));
+        Level();
+        Engine.SetKey(KeyCode.UpArrow, true);
+        Do("touch Start", "wait 0.1", "touch finish", "wait 0.5");
+        Assert.Equal(0, InputSystem.instance.motorInput);
     }
 
     [Fact]
