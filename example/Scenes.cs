@@ -337,6 +337,13 @@ public static class Scenes
         gen.LavaTarrien = Engine.Prefab(Zone("LavaTerrain", "Untagged", true));
         gen.LavaTarrien.AddComponent<Animator>();
         gen.Lava_Fire_effect = Prefab("LavaFire");
+        gen.Lava_Dungra = Prefab("Lava_Dungra");
+        gen.Lava_Dungra.AddComponent<MeshRenderer>();
+        gen.Lava_Dungra.AddComponent<Animator>();
+        gen.Lava_hill_material = Make(2, i => new Material("LavaHill" + i));
+        // The other road pieces and obstacles: blank placeholders named after their fields.
+        foreach (var field in typeof(LevelGenrator).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(gen) == null))
+            field.SetValue(gen, Prefab(field.Name));
 
         var timer = Go("Timer").AddComponent<TimerDown>();
         timer._text = Label("TimerText", ui, "00:00");

@@ -51,6 +51,29 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void AllThirtyLevelFilesBuildAndTogetherPlaceEverySectionKind()
+    {
+        var placed = new System.Collections.Generic.HashSet<string>();
+        foreach (var mode in new[] { "Desert", "Mountain", "Volcano" })
+            for (int level = 0; level < 10; level++)
+            {
+                Level(mode, level);
+                Assert.Empty(Engine.Exceptions);
+                Assert.NotNull(Obj("EndingPoint"));
+                placed.UnionWith(Engine.Live().Select(g => g.name));
+            }
+        // Every prefab that a section kind places; no section places plan3, plan12 or Grass_20, and the
+        // lava terrain and fire come with the Volcano mode, not from a file.
+        var prefabs = typeof(LevelGenrator).GetFields().Where(f => f.FieldType == typeof(GameObject))
+            .Where(f => !new[] { "plan3", "plan12", "Grass_20", "LavaTarrien", "Lava_Fire_effect", "Start_point", "Lava_Dungra" }.Contains(f.Name))
+            .Select(f => ((GameObject)f.GetValue(LevelGenrator.instance)).name + "(Clone)").ToList();
+        Assert.Equal(52, prefabs.Count);
+        Assert.All(prefabs, clone => Assert.Contains(clone, placed));
+        Assert.Contains("LavaHillAnimation", placed);
+        Assert.Contains("LavaHill", placed);
+    }
+
+    [Fact]
     public void VolcanoLevelsAddLavaAndFireAndAMissingFileIsReported()
     {
         Level("Volcano", 1);
