@@ -1,8 +1,9 @@
 /*
  * Stand-in for the rest of the Unity engine that the scripts use: PlayerPrefs (typed keys in a file
  * under persistentDataPath), Application, Time, Input, Debug, WWW, the yield instructions, and the
- * physics, audio, animation and rendering components, which only keep what the scripts set: this
- * stand-in has no physics, sound or rendering.
+ * physics, audio, animation and rendering components, which only keep what the scripts set (an
+ * Animator also runs the clip that the host gave a state it plays): this stand-in has no physics,
+ * sound or rendering.
  */
 using System;
 using System.Collections.Generic;
