@@ -14,8 +14,6 @@ namespace GoogleMobileAds.Api
         {
             public AdRequest Build() => new AdRequest();
         }
-
-        internal static bool Filled => Environment.GetEnvironmentVariable("NO_AD_FILL") != "1";
     }
 
     public class AdFailedToLoadEventArgs : EventArgs
@@ -31,53 +29,49 @@ namespace GoogleMobileAds.Api
         public double Amount { get; set; }
     }
 
-    public class InterstitialAd
+    /// <summary>What both ad kinds share: a request loads at once unless no ad is available; a
+    /// loaded ad is shown once.</summary>
+    public abstract class Ad
     {
-        readonly string adUnitId;
-        bool loaded;
+        protected string adUnitId;
+        protected bool loaded;
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed;
 
-        public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request)
+        protected void Load()
         {
-            loaded = AdRequest.Filled;
+            loaded = Environment.GetEnvironmentVariable("NO_AD_FILL") != "1";
             if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
         public bool IsLoaded() => loaded;
-        public void Show()
+        protected void Show(string kind, Action whileOpen)
         {
             if (!loaded) return;
             loaded = false;
-            Console.WriteLine("Ad: interstitial " + adUnitId + " shown");
+            Console.WriteLine("Ad: " + kind + " " + adUnitId + " shown");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
+            whileOpen?.Invoke();
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+    }
+
+    public class InterstitialAd : Ad
+    {
+        public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+        public void LoadAd(AdRequest request) => Load();
+        public void Show() => Show("interstitial", null);
         public void Destroy() => loaded = false;
     }
 
-    public class RewardBasedVideoAd
+    public class RewardBasedVideoAd : Ad
     {
-        bool loaded;
-        string adUnitId;
         public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
-        public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed;
         public event EventHandler<Reward> OnAdRewarded;
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
             this.adUnitId = adUnitId;
-            loaded = AdRequest.Filled;
-            if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            Load();
         }
-        public bool IsLoaded() => loaded;
-        public void Show()
-        {
-            if (!loaded) return;
-            loaded = false;
-            Console.WriteLine("Ad: rewarded video " + adUnitId + " shown");
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
-            OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
-        }
+        public void Show() => Show("rewarded video", () => OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 }));
     }
 }
