@@ -267,14 +267,11 @@ public class GarageTests : GameTest
     public void FreeCoinsWithoutAVideoCheckTheConnection()
     {
         System.Environment.SetEnvironmentVariable("NO_AD_FILL", "1");
-        try
-        {
-            Garage();
-            Do("click Homemanager ClickOnGetCoin");
-            Assert.True(Obj("VideoPanel").activeSelf);
-            for (int i = 0; i < 100 && TextOf("Message").StartsWith("No video"); i++) { Do("wait 0.02"); Thread.Sleep(20); }
-        }
+        try { Garage(); }
         finally { System.Environment.SetEnvironmentVariable("NO_AD_FILL", null); }
+        Do("click Homemanager ClickOnGetCoin");
+        Assert.True(Obj("VideoPanel").activeSelf);
+        Do("wait 5");
         Assert.Equal("Check your internet connection and try again.\n", TextOf("Message"));
         Assert.True(Obj("Close").activeSelf);
         Assert.Equal(0, Pref("TotalCoins"));
@@ -371,7 +368,7 @@ public class GarageTests : GameTest
         Garage();
         for (int i = 0; i < 7; i++) Assert.Equal(Scenes.Prices[i], PlayerPrefs.GetString("price" + (i + 1)));
         Do("click Homemanager BuyConsumable");
-        for (int i = 0; i < 100 && !Obj("NoInternet").activeSelf; i++) { Do("wait 0.02"); Thread.Sleep(20); }
+        Do("wait 5");
         Assert.True(Obj("NoInternet").activeSelf);
         Assert.Equal(0, Pref("TotalCoins"));
     }
