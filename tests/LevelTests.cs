@@ -62,10 +62,11 @@ public class LevelTests : GameTest
                 Assert.NotNull(Obj("EndingPoint"));
                 placed.UnionWith(Engine.Live().Select(g => g.name));
             }
-        // Every prefab that a section kind places; no section places plan3, plan12 or Grass_20, and the
-        // lava terrain and fire come with the Volcano mode, not from a file.
-        var prefabs = typeof(LevelGenrator).GetFields().Where(f => f.FieldType == typeof(GameObject))
-            .Where(f => !new[] { "plan3", "plan12", "Grass_20", "LavaTarrien", "Lava_Fire_effect", "Start_point", "Lava_Dungra" }.Contains(f.Name))
+        // Every prefab that a section kind places under its own name; no section places plan3, plan12 or
+        // Grass_20, the lava terrain and fire come with the Volcano mode, and the start points and lava
+        // hills are renamed.
+        string[] notByName = { "plan3", "plan12", "Grass_20", "LavaTarrien", "Lava_Fire_effect", "Start_point", "Lava_Dungra" };
+        var prefabs = typeof(LevelGenrator).GetFields().Where(f => f.FieldType == typeof(GameObject) && !notByName.Contains(f.Name))
             .Select(f => ((GameObject)f.GetValue(LevelGenrator.instance)).name + "(Clone)").ToList();
         Assert.Equal(52, prefabs.Count);
         Assert.All(prefabs, clone => Assert.Contains(clone, placed));
