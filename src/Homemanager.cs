@@ -6,6 +6,7 @@ using System.Collections;
 using UnityEngine.SceneManagement;
 using Firebase;
 using Firebase.Analytics;
+using Firebase.Extensions;
 using UnityEngine.Networking;
 public class Homemanager : MonoBehaviour
 {
@@ -68,7 +69,7 @@ public class Homemanager : MonoBehaviour
         if (PlayerPrefs.GetString("scene_name", "Splash") == "Splash")
         {
 
-            FirebaseApp.CheckAndFixDependenciesAsync().ContinueWith(task =>
+            FirebaseApp.CheckAndFixDependenciesAsync().ContinueWithOnMainThread(task =>
             {
                 DependencyStatus dependencyStatus = task.Result;
                 if (dependencyStatus == DependencyStatus.Available)

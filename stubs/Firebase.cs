@@ -1,6 +1,8 @@
 /*
- * Stand-in for the Firebase SDK (Firebase and Firebase.Analytics): the dependency check answers
- * Available from a worker thread, as the real check does; analytics calls are printed.
+ * Stand-in for the Firebase SDK (Firebase, Firebase.Extensions and Firebase.Analytics): the
+ * dependency check answers Available from a worker thread, as the real check does;
+ * ContinueWithOnMainThread runs its continuation in the engine's next frame once the task is done;
+ * analytics calls are printed.
  */
 using System;
 using System.Threading.Tasks;
@@ -12,6 +14,15 @@ namespace Firebase
     public class FirebaseApp
     {
         public static Task<DependencyStatus> CheckAndFixDependenciesAsync() => Task.Run(() => DependencyStatus.Available);
+    }
+}
+
+namespace Firebase.Extensions
+{
+    public static class TaskExtension
+    {
+        public static void ContinueWithOnMainThread<T>(this Task<T> task, Action<Task<T>> continuation)
+            => UnityEngine.Engine.continuations.Add((task, () => continuation(task)));
     }
 }
 

@@ -30,7 +30,6 @@ public class GarageTests : GameTest
             PlayerPrefs.SetInt("3ColorPaintID", 2);
         });
         Do("wait 1");
-        for (int i = 0; i < 40 && Pref("FireBase_Avail") == 0; i++) Thread.Sleep(50);
         Assert.Equal("Car3(Clone)", Car.name);
         Assert.Equal(1, Pref("FireBase_Avail"));
         Assert.Contains("Ad: interstitial", Output);

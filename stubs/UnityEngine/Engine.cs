@@ -2,7 +2,8 @@
  * Stand-in for the Unity engine's player loop, which the host program (example/) drives: scene
  * loading through registered builders, the messages (Awake, OnEnable, Start, Update, LateUpdate,
  * OnTriggerEnter/Stay/Exit, OnCollisionEnter, OnDestroy), coroutines on game time (frames keep to
- * real time while one waits on the network), Instantiate that copies a hierarchy and re-points
+ * real time while one waits on the network), continuations that run on the main thread once their
+ * task is done, Instantiate that copies a hierarchy and re-points
  * references inside it, deferred Destroy, prefabs kept outside the scene, held keys and the contacts
  * that the host delivers.
  */
@@ -34,6 +35,8 @@ namespace UnityEngine
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Object> pendingDestroy = new List<Object>();
         internal static List<Coroutine> coroutines = new List<Coroutine>();
+        internal static List<(System.Threading.Tasks.Task task, Action then)> continuations = new List<(System.Threading.Tasks.Task, Action)>();
+        internal static int mainThread;
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static readonly List<(Collider obj, Collider part, bool trigger)> contacts = new List<(Collider, Collider, bool)>();
         static string pendingScene;
@@ -58,7 +61,8 @@ namespace UnityEngine
                 .Where(f => !f.IsInitOnly && !f.IsLiteral).Select(f => (f, f.GetValue(null))).ToList();
             foreach (var g in objects.ToList()) DestroyNow(g);
             foreach (var (field, value) in statics) field.SetValue(null, value);
-            objects.Clear(); coroutines.Clear(); pendingDestroy.Clear(); contacts.Clear(); Exceptions.Clear();
+            mainThread = Environment.CurrentManagedThreadId;
+            objects.Clear(); coroutines.Clear(); continuations.Clear(); pendingDestroy.Clear(); contacts.Clear(); Exceptions.Clear();
             pendingScene = null; activeScene = "";
             Time.time = 0; Time.timeScale = 1; Time.deltaTime = FrameStep;
             Input.Reset();
@@ -172,8 +176,14 @@ namespace UnityEngine
                 if (trigger && obj && part) Deliver(obj, part, "OnTriggerStay");
             foreach (var m in Running().Where(m => !m.started)) { m.started = true; Call(m, "Start"); }
             foreach (var m in Running().Where(m => m.started)) Call(m, "Update");
-            // While a coroutine waits on the network, frames keep to real time, as Unity's do.
-            if (coroutines.Any(c => c.wait is WWW www && !www.isDone)) System.Threading.Thread.Sleep((int)(FrameStep * 1000));
+            foreach (var c in continuations.Where(c => c.task.IsCompleted).ToList())
+            {
+                continuations.Remove(c);
+                try { c.then(); } catch (Exception e) { Log(e); }
+            }
+            // While a coroutine waits on the network or a continuation on its task, frames keep to
+            // real time, as Unity's do.
+            if (coroutines.Any(c => c.wait is WWW www && !www.isDone) || continuations.Count > 0) System.Threading.Thread.Sleep((int)(FrameStep * 1000));
             Resume(c => c.wait == null || c.wait is WaitForSeconds && Time.time >= c.until - 1e-4f
                 || c.wait is WWW www && www.isDone || c.wait is Coroutine o && o.done
                 || !(c.wait is WaitForSeconds || c.wait is WaitForEndOfFrame || c.wait is WWW || c.wait is Coroutine));
