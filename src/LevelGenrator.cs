@@ -4,6 +4,7 @@ using UnityEngine;
 using System.IO;
 using UnityEngine.Networking;
 using System.Linq;
+using System.Globalization;
 using LitJson;
 using UnityEngine.UI;
 using UnityEngine.Purchasing;
@@ -560,13 +561,13 @@ public class LevelGenrator : MonoBehaviour
 
                 start_point = Instantiate(Start_point);
                 start_point.name = "StartingPoint";
-                start_point.transform.position = new Vector3(float.Parse(data3[0]),
-                                                  float.Parse(data3[1]),
-                                                  float.Parse(data3[2]));
+                start_point.transform.position = new Vector3(float.Parse(data3[0], CultureInfo.InvariantCulture),
+                                                  float.Parse(data3[1], CultureInfo.InvariantCulture),
+                                                  float.Parse(data3[2], CultureInfo.InvariantCulture));
 
-                start_point.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(data3[3]),
-                                                  float.Parse(data3[4]),
-                                                  float.Parse(data3[5])));
+                start_point.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(data3[3], CultureInfo.InvariantCulture),
+                                                  float.Parse(data3[4], CultureInfo.InvariantCulture),
+                                                  float.Parse(data3[5], CultureInfo.InvariantCulture)));
 
             }
             else
@@ -575,13 +576,13 @@ public class LevelGenrator : MonoBehaviour
                 string[] data4 = start_point_data[b].Split(' ');
                 GameObject end_point_point = Instantiate(Start_point);
                 end_point_point.name = "EndingPoint";
-                end_point_point.transform.position = new Vector3(float.Parse(data4[0]),
-                                                  float.Parse(data4[1]),
-                                                  float.Parse(data4[2]));
+                end_point_point.transform.position = new Vector3(float.Parse(data4[0], CultureInfo.InvariantCulture),
+                                                  float.Parse(data4[1], CultureInfo.InvariantCulture),
+                                                  float.Parse(data4[2], CultureInfo.InvariantCulture));
 
-                end_point_point.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(data4[3]),
-                                                  float.Parse(data4[4]),
-                                                  float.Parse(data4[5])));
+                end_point_point.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(data4[3], CultureInfo.InvariantCulture),
+                                                  float.Parse(data4[4], CultureInfo.InvariantCulture),
+                                                  float.Parse(data4[5], CultureInfo.InvariantCulture)));
 
                 end_point_point.transform.GetChild(3).GetComponent<BoxCollider>().center = new Vector3(
                                                end_point_point.transform.GetChild(3).GetComponent<BoxCollider>().center.x,
@@ -620,9 +621,9 @@ public class LevelGenrator : MonoBehaviour
 
                 GameObject box = Instantiate(Lava_Dungra);
                 box.name = "LavaHillAnimation";
-                box.transform.position = new Vector3(float.Parse(data2[0]), float.Parse(data2[1]), float.Parse(data2[2]));
-                box.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(data2[3]), float.Parse(data2[4]), float.Parse(data2[5])));
-                box.transform.localScale = new Vector3(float.Parse(data2[6]), float.Parse(data2[7]), float.Parse(data2[8]));
+                box.transform.position = new Vector3(float.Parse(data2[0], CultureInfo.InvariantCulture), float.Parse(data2[1], CultureInfo.InvariantCulture), float.Parse(data2[2], CultureInfo.InvariantCulture));
+                box.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(data2[3], CultureInfo.InvariantCulture), float.Parse(data2[4], CultureInfo.InvariantCulture), float.Parse(data2[5], CultureInfo.InvariantCulture)));
+                box.transform.localScale = new Vector3(float.Parse(data2[6], CultureInfo.InvariantCulture), float.Parse(data2[7], CultureInfo.InvariantCulture), float.Parse(data2[8], CultureInfo.InvariantCulture));
                 box.GetComponent<Renderer>().material = Lava_hill_material[0];
                 box.GetComponent<Animator>().enabled = true;
             }
@@ -632,9 +633,9 @@ public class LevelGenrator : MonoBehaviour
 
                 GameObject box = Instantiate(Lava_Dungra);
                 box.name = "LavaHill";
-                box.transform.position = new Vector3(float.Parse(data2[0]), float.Parse(data2[1]), float.Parse(data2[2]));
-                box.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(data2[3]), float.Parse(data2[4]), float.Parse(data2[5])));
-                box.transform.localScale = new Vector3(float.Parse(data2[6]), float.Parse(data2[7]), float.Parse(data2[8]));
+                box.transform.position = new Vector3(float.Parse(data2[0], CultureInfo.InvariantCulture), float.Parse(data2[1], CultureInfo.InvariantCulture), float.Parse(data2[2], CultureInfo.InvariantCulture));
+                box.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(data2[3], CultureInfo.InvariantCulture), float.Parse(data2[4], CultureInfo.InvariantCulture), float.Parse(data2[5], CultureInfo.InvariantCulture)));
+                box.transform.localScale = new Vector3(float.Parse(data2[6], CultureInfo.InvariantCulture), float.Parse(data2[7], CultureInfo.InvariantCulture), float.Parse(data2[8], CultureInfo.InvariantCulture));
                 box.GetComponent<Animator>().enabled = false;
                 if (a < 10)
                 {
@@ -655,9 +656,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan17_t6_obj = Instantiate(plan17_t6);
 
-            Plan17_t6_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan17_t6_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan17_t6_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan17_t6_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan17_t6_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan17_t6_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan2(string[] Plan2_data)
@@ -668,9 +669,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan2_obj = Instantiate(plan2);
 
-            Plan2_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan2_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan2_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan2_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan2_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan2_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan4(string[] Plan4_data)
@@ -681,9 +682,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan4_obj = Instantiate(plan4);
 
-            Plan4_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan4_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan4_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan4_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan4_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan4_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan5(string[] Plan5_data)
@@ -694,9 +695,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan5_obj = Instantiate(plan5);
 
-            Plan5_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan5_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan5_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan5_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan5_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan5_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan6(string[] Plan6_data)
@@ -707,9 +708,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan6_obj = Instantiate(plan6);
 
-            Plan6_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan6_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan6_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan6_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan6_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan6_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan8(string[] Plan8_data)
@@ -720,9 +721,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan8_obj = Instantiate(plan8);
 
-            Plan8_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan8_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan8_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan8_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan8_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan8_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan9(string[] Plan9_data)
@@ -733,9 +734,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan9_obj = Instantiate(plan9);
 
-            Plan9_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan9_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan9_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan9_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan9_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan9_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan10(string[] Plan10_data)
@@ -746,9 +747,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan10_obj = Instantiate(plan10);
 
-            Plan10_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan10_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan10_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan10_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan10_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan10_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan11(string[] Plan11_data)
@@ -759,9 +760,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan11_obj = Instantiate(plan11);
 
-            Plan11_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan11_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan11_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan11_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan11_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan11_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan13(string[] Plan13_data)
@@ -772,9 +773,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan13_obj = Instantiate(plan13);
 
-            Plan13_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan13_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan13_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan13_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan13_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan13_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan14(string[] Plan14_data)
@@ -785,9 +786,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan14_obj = Instantiate(plan14);
 
-            Plan14_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan14_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan14_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan14_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan14_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan14_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan15(string[] Plan15_data)
@@ -798,9 +799,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan15_obj = Instantiate(plan15);
 
-            Plan15_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan15_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan15_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan15_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan15_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan15_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan16(string[] Plan16_data)
@@ -811,9 +812,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan16_obj = Instantiate(plan16);
 
-            Plan16_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan16_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan16_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan16_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan16_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan16_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan17(string[] Plan17_data)
@@ -824,9 +825,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan17_obj = Instantiate(plan17);
 
-            Plan17_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan17_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan17_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan17_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan17_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan17_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan17_1(string[] Plan17_1_data)
@@ -837,9 +838,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan17_1_obj = Instantiate(plan17_1);
 
-            Plan17_1_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan17_1_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan17_1_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan17_1_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan17_1_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan17_1_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan18(string[] Plan18_data)
@@ -850,9 +851,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan18_obj = Instantiate(plan18);
 
-            Plan18_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan18_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan18_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan18_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan18_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan18_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan19(string[] Plan19_data)
@@ -863,9 +864,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan19_obj = Instantiate(plan19);
 
-            Plan19_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan19_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan19_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan19_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan19_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan19_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan20(string[] Plan20_data)
@@ -876,9 +877,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan20_obj = Instantiate(plan20);
 
-            Plan20_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan20_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan20_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan20_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan20_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan20_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan21(string[] Plan21_data)
@@ -889,9 +890,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan21_obj = Instantiate(plan21);
 
-            Plan21_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan21_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan21_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan21_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan21_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan21_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan22(string[] Plan22_data)
@@ -902,9 +903,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan22_obj = Instantiate(plan22);
 
-            Plan22_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan22_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan22_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan22_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan22_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan22_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan23(string[] Plan23_data)
@@ -915,9 +916,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan23_obj = Instantiate(plan23);
 
-            Plan23_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan23_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan23_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan23_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan23_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan23_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan24(string[] Plan24_data)
@@ -928,9 +929,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan24_obj = Instantiate(plan24);
 
-            Plan24_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan24_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan24_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan24_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan24_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan24_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan25(string[] Plan25_data)
@@ -941,9 +942,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan25_obj = Instantiate(plan25);
 
-            Plan25_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan25_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan25_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan25_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan25_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan25_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GeneratePlan26(string[] Plan26_data)
@@ -954,9 +955,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Plan26_obj = Instantiate(plan26);
 
-            Plan26_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Plan26_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Plan26_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Plan26_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Plan26_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Plan26_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
 
@@ -969,9 +970,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Volcano_Obj = Instantiate(Volcano);
 
-            Volcano_Obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Volcano_Obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Volcano_Obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Volcano_Obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Volcano_Obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Volcano_Obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_firewood(string[] firewood_data)
@@ -982,9 +983,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject firewood_obj = Instantiate(firewood);
 
-            firewood_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            firewood_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            firewood_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            firewood_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            firewood_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            firewood_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateStairs(string[] Stairs_data)
@@ -995,9 +996,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Stairs_obj = Instantiate(Stairs);
 
-            Stairs_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Stairs_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Stairs_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Stairs_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Stairs_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Stairs_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateCoin(string[] coin_data)
@@ -1008,7 +1009,7 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject coin_obj = Instantiate(Coin);
 
-            coin_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
+            coin_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
         }
     }
     void GenerateTire(string[] tire_data)
@@ -1019,9 +1020,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject tire_obj = Instantiate(tire);
 
-            tire_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            tire_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            tire_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            tire_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            tire_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            tire_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_Garo(string[] garo_data)
@@ -1032,8 +1033,8 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject garo_obj = Instantiate(Garo);
 
-            garo_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            garo_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
+            garo_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            garo_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
         }
     }
     void Generate_Stone(string[] Stone_data)
@@ -1044,9 +1045,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject stoneobj = Instantiate(stone);
 
-            stoneobj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            stoneobj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            stoneobj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            stoneobj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            stoneobj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            stoneobj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_OuterStone(string[] outerStone_data)
@@ -1057,9 +1058,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject out_stoneobj = Instantiate(OuterStone);
 
-            out_stoneobj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            out_stoneobj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            out_stoneobj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            out_stoneobj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            out_stoneobj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            out_stoneobj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_Cars(string[] Cars_data)
@@ -1070,9 +1071,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject CarsObj = Instantiate(Cars);
 
-            CarsObj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            CarsObj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            CarsObj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            CarsObj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            CarsObj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            CarsObj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_hurdle10(string[] hurdle10_data)
@@ -1083,9 +1084,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject hurdle10_obj = Instantiate(hurdle10);
 
-            hurdle10_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            hurdle10_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            hurdle10_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            hurdle10_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            hurdle10_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            hurdle10_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_hurdle8(string[] hurdle8_data)
@@ -1096,9 +1097,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject hurdle8_obj = Instantiate(hurdle8);
 
-            hurdle8_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            hurdle8_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            hurdle8_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            hurdle8_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            hurdle8_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            hurdle8_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_hurdle7(string[] hurdle7_data)
@@ -1109,9 +1110,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject obj = Instantiate(hurdle7);
 
-            obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_hurdle4(string[] hurdle4_data)
@@ -1122,9 +1123,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject objt = Instantiate(hurdle4);
 
-            objt.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            objt.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            objt.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            objt.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            objt.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            objt.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_hurdle9(string[] hurdle9_data)
@@ -1135,9 +1136,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject ojjj = Instantiate(hurdle9);
 
-            ojjj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            ojjj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            ojjj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            ojjj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            ojjj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            ojjj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateSupport(string[] support_data)
@@ -1148,9 +1149,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject support_obj = Instantiate(Support);
 
-            support_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            support_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            support_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            support_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            support_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            support_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_WoodenFence(string[] WoodenFence_data)
@@ -1161,9 +1162,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject WoodenFence_obj = Instantiate(WoodenFence);
 
-            WoodenFence_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            WoodenFence_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            WoodenFence_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            WoodenFence_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            WoodenFence_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            WoodenFence_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_Bomb(string[] Bomb_data)
@@ -1174,9 +1175,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject bombb_obj = Instantiate(bomb);
 
-            bombb_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            bombb_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            bombb_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            bombb_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            bombb_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            bombb_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateSupport_WoodenRight(string[] WoodenRight_data)
@@ -1187,9 +1188,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject woodenRight_obj = Instantiate(WoodenRight);
 
-            woodenRight_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            woodenRight_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            woodenRight_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            woodenRight_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            woodenRight_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            woodenRight_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateSupport_WoodenLeft(string[] WoodenLeft_data)
@@ -1200,9 +1201,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject woodenLeft_obj = Instantiate(WoodenLeft);
 
-            woodenLeft_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            woodenLeft_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            woodenLeft_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            woodenLeft_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            woodenLeft_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            woodenLeft_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateSpawnPoint(string[] SpawnPoint_data)
@@ -1214,8 +1215,8 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject WoodenRight_obj = Instantiate(SpawnPoint);
 
-            WoodenRight_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            WoodenRight_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
+            WoodenRight_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            WoodenRight_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
         }
     }
     void GenerateBridge(string[] Bridge_data)
@@ -1227,8 +1228,8 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject WoodenRight_obj = Instantiate(Bridge);
 
-            WoodenRight_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            WoodenRight_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
+            WoodenRight_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            WoodenRight_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
         }
     }
     void GenerateCylinderWoodn2(string[] CylinderWoodn2_data)
@@ -1239,9 +1240,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject CylinderWoodn2_obj = Instantiate(CylinderWoodn2);
 
-            CylinderWoodn2_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            CylinderWoodn2_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            CylinderWoodn2_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            CylinderWoodn2_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            CylinderWoodn2_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            CylinderWoodn2_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateWoodenRoller(string[] WoodenRoller_data)
@@ -1252,9 +1253,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject WoodenRoller_obj = Instantiate(WoodenRoller);
 
-            WoodenRoller_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            WoodenRoller_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            WoodenRoller_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            WoodenRoller_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            WoodenRoller_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            WoodenRoller_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_khaliBarrel(string[] khaliBarrel_data)
@@ -1265,9 +1266,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject khaliBarrel_obj = Instantiate(Khalibarrel);
 
-            khaliBarrel_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            khaliBarrel_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            khaliBarrel_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            khaliBarrel_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            khaliBarrel_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            khaliBarrel_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_Fire_Barrel_Right(string[] Fire_Barrel_data)
@@ -1278,8 +1279,8 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Fire_Barrel_Right_obj = Instantiate(Fire_Barrel_Right);
 
-            Fire_Barrel_Right_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Fire_Barrel_Right_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
+            Fire_Barrel_Right_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Fire_Barrel_Right_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
         }
     }
     void Generate_Fire_Barrel_Left(string[] Fire_Barrel_data)
@@ -1290,8 +1291,8 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Fire_Barrel_Left_obj = Instantiate(Fire_Barrel_left);
 
-            Fire_Barrel_Left_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Fire_Barrel_Left_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
+            Fire_Barrel_Left_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Fire_Barrel_Left_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
         }
     }
 
@@ -1303,9 +1304,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Cube_1_obj = Instantiate(Cube_1);
 
-            Cube_1_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Cube_1_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Cube_1_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Cube_1_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Cube_1_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Cube_1_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_Cube_2(string[] Cube_data)
@@ -1316,9 +1317,9 @@ public class LevelGenrator : MonoBehaviour
 
             GameObject Cube_2_obj = Instantiate(Cube_2);
 
-            Cube_2_obj.transform.position = new Vector3(float.Parse(decs[0]), float.Parse(decs[1]), float.Parse(decs[2]));
-            Cube_2_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3]), float.Parse(decs[4]), float.Parse(decs[5])));
-            Cube_2_obj.transform.localScale = new Vector3(float.Parse(decs[6]), float.Parse(decs[7]), float.Parse(decs[8]));
+            Cube_2_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Cube_2_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Cube_2_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -40,8 +41,11 @@ public class LevelTests : GameTest
     [Fact]
     public void J25_TheLevelFileIsBuiltWithItsFinishAndTheModesTextures()
     {
-        Level();
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try { Level(); } finally { CultureInfo.CurrentCulture = culture; }
         Assert.Equal(Scenes.CoinsPerLevel, Copies("Coin"));
+        Assert.Contains(Engine.Live(), g => g.name == "Coin(Clone)" && g.transform.position.Equals(new Vector3(0, 1.5f, 33)));
         Assert.Equal("finish", Obj("EndingPoint").transform.GetChild(3).tag);
         Assert.Equal(200, Obj("EndingPoint").transform.position.z);
         Assert.Equal("Start", Obj("StartingPoint").transform.GetChild(3).tag);
