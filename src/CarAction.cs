@@ -11,7 +11,7 @@ public class CarAction : MonoBehaviour {
     int[] LevelScores2 = new int[] { 700, 700, 700, 700, 700, 700, 700, 700, 700, 700 };
     int[] LevelScores1 = new int[] { 400, 400, 400, 400, 400, 400, 400, 400, 400, 400 };
     int get_coin,bonus,star_temp;
-    int j;
+    int j, shown_bonus;
     // Use this for initialization
     void Start () {
 		i = 0;
@@ -116,7 +116,7 @@ public class CarAction : MonoBehaviour {
         if (PlayerPrefs.GetInt("Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID"), 9999) > total_Driving_time)
         {  PlayerPrefs.SetInt("Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID"), (int)total_Driving_time); }
 
-		print ("total_Driving_time================================== > " + PlayerPrefs.GetString ("Yore_Best_Time_" + PlayerPrefs.GetInt ("LevelID")));
+		print ("total_Driving_time================================== > " + PlayerPrefs.GetInt ("Yore_Best_Time_" + PlayerPrefs.GetInt ("LevelID")));
 		print ("total_Driving_time===================== > " + total_Driving_time);
 		print ("lmt_time================================== > " + lmt_time);
 
@@ -393,7 +393,7 @@ public class CarAction : MonoBehaviour {
 		if (PlayerPrefs.GetInt("Mode_2_Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID"), 9999) > total_Driving_time)
 		{ PlayerPrefs.SetInt("Mode_2_Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID"), (int)total_Driving_time); }
 
-		print("total_Driving_time================================== > " + PlayerPrefs.GetString("Mode_2_Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")));
+		print("total_Driving_time================================== > " + PlayerPrefs.GetInt("Mode_2_Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")));
 		print("total_Driving_time===================== > " + total_Driving_time);
 		print("lmt_time================================== > " + lmt_time);
 
@@ -567,7 +567,7 @@ public class CarAction : MonoBehaviour {
 		if (PlayerPrefs.GetInt("Mode_3_Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID"), 9999) > total_Driving_time)
 		{ PlayerPrefs.SetInt("Mode_3_Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID"), (int)total_Driving_time); }
 
-		print("total_Driving_time================================== > " + PlayerPrefs.GetString("Mode_3_Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")));
+		print("total_Driving_time================================== > " + PlayerPrefs.GetInt("Mode_3_Yore_Best_Time_" + PlayerPrefs.GetInt("LevelID")));
 		print("total_Driving_time===================== > " + total_Driving_time);
 		print("lmt_time================================== > " + lmt_time);
 
@@ -719,11 +719,11 @@ public class CarAction : MonoBehaviour {
 	}
     IEnumerator count(Text scorecount)
     {
-        if (i <= bonus)
+        if (shown_bonus <= bonus)
         {
-            scorecount.text = (i).ToString();
+            scorecount.text = (shown_bonus).ToString();
             yield return new WaitForSeconds(0.02f);
-            i+=5;
+            shown_bonus+=5;
             StartCoroutine(count(scorecount));
         }
     }

@@ -309,6 +309,8 @@ public class LevelGenrator : MonoBehaviour
                 }
                 print("txt====>" + txt);
             }
+            else
+                print("file not found====>" + data.error);
         }
         else
         {

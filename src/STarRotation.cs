@@ -56,6 +56,7 @@ public class STarRotation : MonoBehaviour
             // Child 0 must already exist on the star, because SetParent adds the spawned particles
             // after it and so index 0 never refers to them.
             gameObject.transform.GetChild(0).gameObject.SetActive(false);
+            GetComponent<Collider>().enabled = false;
             Destroy(Star_partical_1_1);
             Destroy(Star_partical_2_2);
 

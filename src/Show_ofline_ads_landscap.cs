@@ -47,13 +47,13 @@ public class Show_ofline_ads_landscap : MonoBehaviour
 
     /// <summary>
     /// Appends nine values as one space-separated row; unlike SaveMap, it writes the file on every
-    /// platform.
+    /// platform, on a phone (whose StreamingAssets folder is read-only) under persistentDataPath.
     /// </summary>
     public void SaveMap1(float x, float y, float z, float a, float b, float c, float p, float q, float r)
     {
         saveString += x + " " + y + " " + z + " " + a + " " + b + " " + c + " " + p + " " + q + " " + r;
         saveString += "\r\n";
-        string path = Application.streamingAssetsPath + "/" + "123.txt";
+        string path = (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer ? Application.persistentDataPath : Application.streamingAssetsPath) + "/" + "123.txt";
 
         // StreamWriter on a path truncates the existing file, which is why the whole accumulated
         // string is written each time.

@@ -123,6 +123,10 @@ public class Splash : MonoBehaviour
         {
             print("Download has been canceled.");
         }
+        else if (e.Error != null)
+        {
+            print("Download failed: " + e.Error.Message);
+        }
         else
         {
             print("Download completed!");

@@ -232,7 +232,7 @@ public class VehicleController2017 : MonoBehaviour
 			if (throttleInput == 1f)
 			{
 				car_sound.volume = 0.8f;
-				car_sound.pitch = ULerp(1f, 1.7f, Time.deltaTime * 7f);
+				car_sound.pitch = ULerp(car_sound.pitch, 1.7f, Time.deltaTime * 7f);
 			}
 			else
 			{

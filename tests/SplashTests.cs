@@ -49,8 +49,9 @@ public class SplashTests : GameTest
         Assert.Contains("labelPerc.Text------- > 100%", Output);
         Assert.Equal(200000, new FileInfo(path).Length);
         Do($"click Splash DownloadFile http://127.0.0.1:{port}/missing {path}.missing");
-        for (int i = 0; i < 100 && Output.Split("Download completed!").Length < 3; i++) Thread.Sleep(50);
-        Assert.Equal(3, Output.Split("Download completed!").Length);
+        for (int i = 0; i < 100 && !Output.Contains("Download failed: "); i++) Thread.Sleep(50);
+        Assert.Contains("Download failed: ", Output);
+        Assert.Equal(2, Output.Split("Download completed!").Length);
         Assert.Empty(Engine.Exceptions);
     }
 

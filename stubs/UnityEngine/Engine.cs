@@ -5,7 +5,7 @@
  * real time while one waits on the network), continuations that run on the main thread once their
  * task is done, Instantiate that copies a hierarchy and re-points
  * references inside it, deferred Destroy, prefabs kept outside the scene, held keys and the contacts
- * that the host delivers.
+ * that the host delivers (none to a disabled collider).
  */
 using System;
 using System.Collections;
@@ -309,6 +309,7 @@ namespace UnityEngine
 
         static void Deliver(Collider a, Collider b, string message)
         {
+            if (!a.enabled || !b.enabled) return;
             Send(a, b, message);
             Send(b, a, message);
         }
