@@ -28,7 +28,7 @@ public class CarAction : MonoBehaviour {
 	}
 
 	void  OnTriggerEnter (Collider other) {
-		if(other.tag=="finish" && PlayerPrefs.GetInt("gameover",0)==0)
+		if(other.tag=="finish" && PlayerPrefs.GetInt("gameover",0)==0 && PlayerPrefs.GetInt("levelcomplete",0)==0)
         {
 			print("othr trigger----------------------------- >>>>>>> " + other.tag);
             PlayerPrefs.SetInt("levelcomplete",1);
