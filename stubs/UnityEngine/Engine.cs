@@ -3,9 +3,9 @@
  * loading through registered builders, the messages (Awake, OnEnable, Start, Update, LateUpdate,
  * OnTriggerEnter/Stay/Exit, OnCollisionEnter, OnDestroy), coroutines on game time (frames keep to
  * real time while one waits on the network), continuations that run on the main thread once their
- * task is done, Instantiate that copies a hierarchy and re-points
- * references inside it, deferred Destroy, prefabs kept outside the scene, held keys and the contacts
- * that the host delivers (none to a disabled collider).
+ * task is done, Instantiate that copies a hierarchy and re-points references inside it, deferred
+ * Destroy, prefabs kept outside the scene, held keys and the contacts that the host delivers (none
+ * to a disabled collider).
  */
 using System;
 using System.Collections;

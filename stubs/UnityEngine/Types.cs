@@ -1,9 +1,9 @@
 /*
  * Stand-in for the rest of the Unity engine that the scripts use: PlayerPrefs (typed keys in a file
- * under persistentDataPath, read and set on the main thread only, as Unity's), Application, Time, Input, Debug, WWW, the yield instructions, and the
- * physics, audio, animation and rendering components, which only keep what the scripts set (an
- * Animator also runs the clip that the host gave a state it plays): this stand-in has no physics,
- * sound or rendering.
+ * under persistentDataPath, read and set on the main thread only, as Unity's), Application, Time,
+ * Input, Debug, WWW, the yield instructions, and the physics, audio, animation and rendering
+ * components, which only keep what the scripts set (an Animator also runs the clip that the host
+ * gave a state it plays): this stand-in has no physics, sound or rendering.
  */
 using System;
 using System.Collections.Generic;
@@ -31,46 +31,39 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static readonly object gate = new object();
         static Dictionary<string, (char type, string value)> keys = new Dictionary<string, (char, string)>();
         static string File => Path.Combine(Application.persistentDataPath, "playerprefs.txt");
 
         internal static void Load()
         {
-            lock (gate)
+            keys = new Dictionary<string, (char, string)>();
+            if (!System.IO.File.Exists(File)) return;
+            foreach (var line in System.IO.File.ReadAllLines(File))
             {
-                keys = new Dictionary<string, (char, string)>();
-                if (!System.IO.File.Exists(File)) return;
-                foreach (var line in System.IO.File.ReadAllLines(File))
-                {
-                    var parts = line.Split('\t');
-                    if (parts.Length == 3) keys[Uri.UnescapeDataString(parts[1])] = (parts[0][0], Uri.UnescapeDataString(parts[2]));
-                }
+                var parts = line.Split('\t');
+                if (parts.Length == 3) keys[Uri.UnescapeDataString(parts[1])] = (parts[0][0], Uri.UnescapeDataString(parts[2]));
             }
         }
 
         public static void Save()
         {
-            lock (gate)
-            {
-                Directory.CreateDirectory(Application.persistentDataPath);
-                System.IO.File.WriteAllLines(File, keys.Select(k => k.Value.type + "\t" + Uri.EscapeDataString(k.Key) + "\t" + Uri.EscapeDataString(k.Value.value)));
-            }
+            Directory.CreateDirectory(Application.persistentDataPath);
+            System.IO.File.WriteAllLines(File, keys.Select(k => k.Value.type + "\t" + Uri.EscapeDataString(k.Key) + "\t" + Uri.EscapeDataString(k.Value.value)));
         }
 
         static void MainThread()
         {
             if (Environment.CurrentManagedThreadId != Engine.mainThread) throw new InvalidOperationException("PlayerPrefs can only be called from the main thread.");
         }
-        static string Get(string key, char type) { MainThread(); lock (gate) return keys.TryGetValue(key, out var v) && v.type == type ? v.value : null; }
-        static void Set(string key, char type, string value) { MainThread(); lock (gate) keys[key] = (type, value); }
+        static string Get(string key, char type) { MainThread(); return keys.TryGetValue(key, out var v) && v.type == type ? v.value : null; }
+        static void Set(string key, char type, string value) { MainThread(); keys[key] = (type, value); }
         public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string s ? int.Parse(s) : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0) => Get(key, 'f') is string s ? float.Parse(s, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
         public static void SetInt(string key, int value) => Set(key, 'i', value.ToString());
         public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, 's', value);
-        public static bool HasKey(string key) { MainThread(); lock (gate) return keys.ContainsKey(key); }
+        public static bool HasKey(string key) { MainThread(); return keys.ContainsKey(key); }
     }
 
     public static class Application
