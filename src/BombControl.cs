@@ -39,7 +39,7 @@ public class BombControl : MonoBehaviour
     {
 
         // This logs every entry, including non-tire colliders, before any check.
-        this.print("other.gameObject.tag------- > " + other.gameObject.tag);
+        print("other.gameObject.tag------- > " + other.gameObject.tag);
         // The once-only gate lives in PlayerPrefs rather than in a field. That makes it shared by
         // every bomb, so whichever bomb a tire reaches first blocks all the others until the key
         // is written back to 0.
@@ -53,7 +53,6 @@ public class BombControl : MonoBehaviour
                 if (PlayerPrefs.GetString("GameMode", "Desert") == "Volcano")
                 {
 
-                    VehicleController2017.instance.explosion_point = VehicleController2017.instance.explosion_point;
                     InputSystem.instance.up_arrow_flag = false;
                     SmoothFollow.instance.shakeDuration = 1f;
                     // These two flags are stored in PlayerPrefs, so they stay set after this
@@ -67,7 +66,7 @@ public class BombControl : MonoBehaviour
                         VehicleController2017.instance.car_sound.Stop();
                     }
                     VehicleController2017.instance.Exhust_Fire_Flame_Stop();
-                    this.print("collision.gameObject--------------------- > " + other.gameObject);
+                    print("collision.gameObject--------------------- > " + other.gameObject);
 
                     GameObject player = GameObject.FindGameObjectWithTag("Player");
 
@@ -80,7 +79,7 @@ public class BombControl : MonoBehaviour
 
                         player.transform.GetChild(0).GetChild(1).GetChild(1).GetChild(0).GetComponent<MeshFilter>().mesh = VehicleController2017.instance.car_meshs[0];
                         player.transform.GetChild(0).GetChild(1).GetChild(2).GetComponent<MeshFilter>().mesh = VehicleController2017.instance.car_meshs[1];
-                        VehicleController2017.instance.ColorPaint_maretial.SetFloat("_Metallic", (float)(1));
+                        VehicleController2017.instance.ColorPaint_maretial.SetFloat("_Metallic", 1);
 
                     }
                     else if (PlayerPrefs.GetInt("CarID", 0) == 1)
@@ -88,7 +87,7 @@ public class BombControl : MonoBehaviour
 
                         player.transform.GetChild(0).GetChild(1).GetChild(1).GetComponent<MeshFilter>().mesh = VehicleController2017.instance.car_meshs[0];
                         player.transform.GetChild(0).GetChild(1).GetChild(2).GetComponent<MeshFilter>().mesh = VehicleController2017.instance.car_meshs[1];
-                        VehicleController2017.instance.ColorPaint_maretial.SetFloat("_Metallic", (float)(1));
+                        VehicleController2017.instance.ColorPaint_maretial.SetFloat("_Metallic", 1);
 
 
                     }
@@ -96,7 +95,7 @@ public class BombControl : MonoBehaviour
                     {
 
                         player.transform.GetChild(0).GetChild(1).GetChild(2).GetComponent<MeshFilter>().mesh = VehicleController2017.instance.car_meshs[0];
-                        VehicleController2017.instance.ColorPaint_maretial.SetFloat("_Metallic", (float)(1));
+                        VehicleController2017.instance.ColorPaint_maretial.SetFloat("_Metallic", 1);
 
                     }
                     else if (PlayerPrefs.GetInt("CarID", 0) == 3)
@@ -104,14 +103,14 @@ public class BombControl : MonoBehaviour
 
                         player.transform.GetChild(0).GetChild(1).GetChild(1).GetComponent<MeshFilter>().mesh = VehicleController2017.instance.car_meshs[0];
                         player.transform.GetChild(0).GetChild(1).GetChild(2).GetComponent<MeshFilter>().mesh = VehicleController2017.instance.car_meshs[1];
-                        VehicleController2017.instance.ColorPaint_maretial.SetFloat("_Metallic", (float)(1));
+                        VehicleController2017.instance.ColorPaint_maretial.SetFloat("_Metallic", 1);
 
                     }
 
                     // The flame is parented first and then given a local position, so the copied
                     // offset is measured from the player's transform.
                     GameObject fire_flame_object = GameObject.Instantiate(InputSystem.instance.fire_flame);
-                    fire_flame_object.gameObject.transform.SetParent(GameObject.FindGameObjectWithTag("Player").transform);
+                    fire_flame_object.transform.SetParent(GameObject.FindGameObjectWithTag("Player").transform);
                     fire_flame_object.transform.localPosition = VehicleController2017.instance.fire_flame.transform.localPosition;
                     // The coroutine runs on this component, so it stops if this bomb object is
                     // disabled or destroyed.
@@ -125,23 +124,23 @@ public class BombControl : MonoBehaviour
                     VehicleController2017.instance.Wheel_Colliders[1].enabled = false;
                     VehicleController2017.instance.Wheel_Colliders[2].enabled = false;
                     VehicleController2017.instance.Wheel_Colliders[3].enabled = false;
-                    // The int overload of Range excludes its maximum, so rNo is 1, 2 or 3. If it
+                    // The int overload of Range excludes its maximum, so random_no_crash is 1, 2 or 3. If it
                     // matches the stored pattern, it is bumped by one; for example, stored 2 and
                     // rolled 2 gives 3. As a result, a pattern never repeats on consecutive runs.
                     // Pattern 4 can occur only when 3 was stored and 3 is rolled.
-                    int rNo = UnityEngine.Random.Range(1, 4);
-                    if (PlayerPrefs.GetInt("Random_no_crash", 1) == rNo)
+                    int random_no_crash = UnityEngine.Random.Range(1, 4);
+                    if (PlayerPrefs.GetInt("Random_no_crash", 1) == random_no_crash)
                     {
-                        PlayerPrefs.SetInt("Random_no_crash", (rNo + 1));
+                        PlayerPrefs.SetInt("Random_no_crash", random_no_crash + 1);
 
                     }
                     else
                     {
-                        PlayerPrefs.SetInt("Random_no_crash", (rNo));
+                        PlayerPrefs.SetInt("Random_no_crash", random_no_crash);
                     }
                     if (PlayerPrefs.GetInt("Random_no_crash", 1) == 1)
                     {
-                        this.print("----------------Random_no_crash----------------- > " + PlayerPrefs.GetInt("Random_no_crash", 1));
+                        print("----------------Random_no_crash----------------- > " + PlayerPrefs.GetInt("Random_no_crash", 1));
 
 
                         // Every pattern gives all four wheel transforms a new Rigidbody with the
@@ -149,29 +148,29 @@ public class BombControl : MonoBehaviour
                         // once, which acts for a single physics step. With a 0.02 s step, 2500
                         // gives a wheel about 50 units/s along the player's right axis; negative
                         // values push left.
-                        Rigidbody rightForWheelRigid = VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
+                        Rigidbody rightFrontWheelRigid = VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
 
-                        Rigidbody leftForWheelRigid = VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
+                        Rigidbody leftFrontWheelRigid = VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
 
                         Rigidbody rightBackWheelRigid = VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent<Rigidbody>();
                         // Pattern 1 turns on the BoxCollider of wheel 2 only.
                         VehicleController2017.instance.Wheel_Transforms[2].gameObject.GetComponent<BoxCollider>().enabled = true;
                         Rigidbody leftBackWheelRigid = VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent<Rigidbody>();
 
-                        rightForWheelRigid.AddForce(player.transform.right * (2500.0f));
-                        leftForWheelRigid.AddForce(player.transform.right * -(2000.0f));
+                        rightFrontWheelRigid.AddForce(player.transform.right * 2500.0f);
+                        leftFrontWheelRigid.AddForce(player.transform.right * -2000.0f);
                         rightBackWheelRigid.AddForce(player.transform.right * 800.0f);
                         leftBackWheelRigid.AddForce(player.transform.right * -1000.0f);
 
                     }
                     else if (PlayerPrefs.GetInt("Random_no_crash", 1) == 2)
                     {
-                        this.print("----------------Random_no_crash----------------- > " + PlayerPrefs.GetInt("Random_no_crash", 1));
+                        print("----------------Random_no_crash----------------- > " + PlayerPrefs.GetInt("Random_no_crash", 1));
 
 
-                        Rigidbody rightForWheelRigid = VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
+                        Rigidbody rightFrontWheelRigid = VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
 
-                        Rigidbody leftForWheelRigid = VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
+                        Rigidbody leftFrontWheelRigid = VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
                         // Pattern 2 turns on wheel 1's BoxCollider and applies no force to that
                         // wheel.
                         VehicleController2017.instance.Wheel_Transforms[1].gameObject.GetComponent<BoxCollider>().enabled = true;
@@ -179,26 +178,26 @@ public class BombControl : MonoBehaviour
 
                         Rigidbody leftBackWheelRigid = VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent<Rigidbody>();
 
-                        rightForWheelRigid.AddForce(player.transform.right * (2500.0f));
+                        rightFrontWheelRigid.AddForce(player.transform.right * 2500.0f);
                         rightBackWheelRigid.AddForce(player.transform.right * 2000.0f);
                         leftBackWheelRigid.AddForce(player.transform.right * -1000.0f);
                     }
                     else if (PlayerPrefs.GetInt("Random_no_crash", 1) == 3)
                     {
                         // Pattern 3 enables no wheel BoxCollider.
-                        this.print("----------------Random_no_crash----------------- > " + PlayerPrefs.GetInt("Random_no_crash", 1));
+                        print("----------------Random_no_crash----------------- > " + PlayerPrefs.GetInt("Random_no_crash", 1));
 
 
-                        Rigidbody rightForWheelRigid = VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
+                        Rigidbody rightFrontWheelRigid = VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
 
-                        Rigidbody leftForWheelRigid = VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
+                        Rigidbody leftFrontWheelRigid = VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
 
                         Rigidbody rightBackWheelRigid = VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent<Rigidbody>();
 
                         Rigidbody leftBackWheelRigid = VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent<Rigidbody>();
 
-                        rightForWheelRigid.AddForce(player.transform.right * (2500.0f));
-                        leftForWheelRigid.AddForce(player.transform.right * -(2000.0f));
+                        rightFrontWheelRigid.AddForce(player.transform.right * 2500.0f);
+                        leftFrontWheelRigid.AddForce(player.transform.right * -2000.0f);
                         rightBackWheelRigid.AddForce(player.transform.right * 2000.0f);
                         leftBackWheelRigid.AddForce(player.transform.right * -1200.0f);
 
@@ -206,20 +205,20 @@ public class BombControl : MonoBehaviour
 
                     else if (PlayerPrefs.GetInt("Random_no_crash", 1) == 4)
                     {
-                        this.print("----------------Random_no_crash----------------- > " + PlayerPrefs.GetInt("Random_no_crash", 1));
+                        print("----------------Random_no_crash----------------- > " + PlayerPrefs.GetInt("Random_no_crash", 1));
 
-                        Rigidbody rightForWheelRigid = VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
+                        Rigidbody rightFrontWheelRigid = VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
                         // Pattern 4 turns on wheel 0's BoxCollider and gives that wheel the
                         // weakest push, 800.
                         VehicleController2017.instance.Wheel_Transforms[0].gameObject.GetComponent<BoxCollider>().enabled = true;
-                        Rigidbody leftForWheelRigid = VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
+                        Rigidbody leftFrontWheelRigid = VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
 
                         Rigidbody rightBackWheelRigid = VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent<Rigidbody>();
 
                         Rigidbody leftBackWheelRigid = VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent<Rigidbody>();
 
-                        rightForWheelRigid.AddForce(player.transform.right * (800.0f));
-                        leftForWheelRigid.AddForce(player.transform.right * -(2000.0f));
+                        rightFrontWheelRigid.AddForce(player.transform.right * 800.0f);
+                        leftFrontWheelRigid.AddForce(player.transform.right * -2000.0f);
                         rightBackWheelRigid.AddForce(player.transform.right * 2000.0f);
                         leftBackWheelRigid.AddForce(player.transform.right * -1200.0f);
 
@@ -230,7 +229,7 @@ public class BombControl : MonoBehaviour
                     // The impulse changes the body's velocity by 13000 divided by its mass along
                     // its forward axis. The torque about its right axis is applied for one step
                     // and pitches it over.
-                    player.GetComponent<Rigidbody>().AddForce(player.transform.forward * (13000.0f), ForceMode.Impulse);
+                    player.GetComponent<Rigidbody>().AddForce(player.transform.forward * 13000.0f, ForceMode.Impulse);
                     player.GetComponent<Rigidbody>().AddTorque(player.transform.right * 25000.0f);
                     // The failure panel coroutine also runs on this component and starts in the
                     // same frame as the explosion coroutine.
