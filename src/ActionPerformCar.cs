@@ -132,7 +132,7 @@ public class ActionPerformCar : MonoBehaviour
 			// The fire is parented to the Player, at the same local offset as the controller's own
 			// fire_flame object.
 			GameObject fire_flam_obj=Instantiate(InputSystem.instance.fire_flame);
-			fire_flam_obj.gameObject.transform.SetParent(GameObject.FindGameObjectWithTag("Player").transform);
+			fire_flam_obj.transform.SetParent(GameObject.FindGameObjectWithTag("Player").transform);
 			fire_flam_obj.transform.localPosition=VehicleController2017.instance.fire_flame.transform.localPosition;
 
 
@@ -171,14 +171,14 @@ public class ActionPerformCar : MonoBehaviour
 			{
 				print ("----------------Random_no_crash----------------- > "+PlayerPrefs.GetInt("Random_no_crash",1));
 				
-				Rigidbody RigidBody =VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
-				Rigidbody RigidBody2 =VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody =VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
+				Rigidbody RigidBody2 =VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
 
-				Rigidbody RigidBody3 =VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody3 =VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent<Rigidbody>();
 				VehicleController2017.instance.Wheel_Transforms[2].gameObject.GetComponent<BoxCollider>().enabled=true;
 
 
-				Rigidbody RigidBody4 =VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody4 =VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent<Rigidbody>();
 				
 				
 				
@@ -192,12 +192,12 @@ public class ActionPerformCar : MonoBehaviour
 			{
 				print ("----------------Random_no_crash----------------- > "+PlayerPrefs.GetInt("Random_no_crash",1));
 				
-				Rigidbody RigidBody =VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
-				Rigidbody RigidBody2 =VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody =VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
+				Rigidbody RigidBody2 =VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
 				VehicleController2017.instance.Wheel_Transforms[1].gameObject.GetComponent<BoxCollider>().enabled=true;
 
-				Rigidbody RigidBody3 =VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
-				Rigidbody RigidBody4 =VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody3 =VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent<Rigidbody>();
+				Rigidbody RigidBody4 =VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent<Rigidbody>();
 
 
 
@@ -210,11 +210,11 @@ public class ActionPerformCar : MonoBehaviour
 			else if(PlayerPrefs.GetInt("Random_no_crash",1)==3)
 			{
 				print ("----------------Random_no_crash----------------- > "+PlayerPrefs.GetInt("Random_no_crash",1));
-				Rigidbody RigidBody =VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
-				Rigidbody RigidBody2 =VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody =VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
+				Rigidbody RigidBody2 =VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
 				
-				Rigidbody RigidBody3 =VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
-				Rigidbody RigidBody4 =VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody3 =VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent<Rigidbody>();
+				Rigidbody RigidBody4 =VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent<Rigidbody>();
 				
 				
 				
@@ -229,13 +229,13 @@ public class ActionPerformCar : MonoBehaviour
 			{
 				print ("----------------Random_no_crash----------------- > "+PlayerPrefs.GetInt("Random_no_crash",1));
 				
-				Rigidbody RigidBody =VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody =VehicleController2017.instance.Wheel_Transforms[0].gameObject.AddComponent<Rigidbody>();
 				VehicleController2017.instance.Wheel_Transforms[0].gameObject.GetComponent<BoxCollider>().enabled=true;
-				Rigidbody RigidBody2 =VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody2 =VehicleController2017.instance.Wheel_Transforms[1].gameObject.AddComponent<Rigidbody>();
 				
 
-				Rigidbody RigidBody3 =VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
-				Rigidbody RigidBody4 =VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent(typeof(Rigidbody)) as Rigidbody;
+				Rigidbody RigidBody3 =VehicleController2017.instance.Wheel_Transforms[2].gameObject.AddComponent<Rigidbody>();
+				Rigidbody RigidBody4 =VehicleController2017.instance.Wheel_Transforms[3].gameObject.AddComponent<Rigidbody>();
 				
 				
 				

@@ -71,9 +71,9 @@ public class VehicleController2017 : MonoBehaviour
 		instance = this;
 
 
-		gameObject.GetComponent<VehicleController2017>().car_material[0].mainTexture = instance.ColorPaint_texture[PlayerPrefs.GetInt(PlayerPrefs.GetInt("MYCarID") + "ColorPaintID")];
-		gameObject.GetComponent<VehicleController2017>().car_material[1].mainTexture = instance.ColorPaint_texture[PlayerPrefs.GetInt(PlayerPrefs.GetInt("MYCarID") + "ColorPaintID")];
-		gameObject.GetComponent<VehicleController2017>().tyre_maretial.mainTexture = instance.Tyre_texture[PlayerPrefs.GetInt(PlayerPrefs.GetInt("MYCarID") + "TyreID")];
+		car_material[0].mainTexture = instance.ColorPaint_texture[PlayerPrefs.GetInt(PlayerPrefs.GetInt("MYCarID") + "ColorPaintID")];
+		car_material[1].mainTexture = instance.ColorPaint_texture[PlayerPrefs.GetInt(PlayerPrefs.GetInt("MYCarID") + "ColorPaintID")];
+		tyre_maretial.mainTexture = instance.Tyre_texture[PlayerPrefs.GetInt(PlayerPrefs.GetInt("MYCarID") + "TyreID")];
 		print("ColorPaint color------  000  ------ > " + PlayerPrefs.GetInt(PlayerPrefs.GetInt("MYCarID") + "ColorPaintID"));
 		print("tyer color-------  000  ----- > " + PlayerPrefs.GetInt(PlayerPrefs.GetInt("MYCarID") + "TyreID"));
 
@@ -308,7 +308,7 @@ public class VehicleController2017 : MonoBehaviour
 
 	void OnCollisionEnter(Collision collision)
 	{
-		if (collision.other.tag.ToString().Equals("carcrash") && PlayerPrefs.GetInt("crashSound") == 1)
+		if (collision.other.tag.Equals("carcrash") && PlayerPrefs.GetInt("crashSound") == 1)
 		{
 			if (PlayerPrefs.GetInt("Music", 1) == 1)
 			{
@@ -400,7 +400,7 @@ public class VehicleController2017 : MonoBehaviour
 
 			if (collision.gameObject.GetComponent<Rigidbody>() == null)
 			{
-				Rigidbody PanelP = collision.gameObject.AddComponent<Rigidbody>();
+				collision.gameObject.AddComponent<Rigidbody>();
 			}
 			collision.gameObject.GetComponent<Rigidbody>().AddForce(gameObject.transform.right * 10, ForceMode.Impulse);
 			GameObject effect = Instantiate(explosionEffect);
@@ -439,7 +439,7 @@ public class VehicleController2017 : MonoBehaviour
 
 			if (collision.gameObject.GetComponent<Rigidbody>() == null)
 			{
-				Rigidbody PanelP = collision.gameObject.AddComponent<Rigidbody>();
+				collision.gameObject.AddComponent<Rigidbody>();
 			}
 			collision.gameObject.GetComponent<Rigidbody>().AddForce(gameObject.transform.right * -10, ForceMode.Impulse);
 			GameObject effect = Instantiate(explosionEffect);
@@ -502,7 +502,7 @@ public class VehicleController2017 : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.tag.ToString().Equals("carjump"))
+		if (other.tag.Equals("carjump"))
 		{
 			PlayerPrefs.SetInt("crashSound", 1);
 		}
@@ -513,7 +513,7 @@ public class VehicleController2017 : MonoBehaviour
 			print("while touch savepoint   -------------------- SpawnPointNo--r------new----->>>" + PlayerPrefs.GetInt("SpawnPointNo"));
 		}
 
-		if (other.tag.ToString().Equals("LakdaNoPull") && other.gameObject.GetComponent<Rigidbody>() == null)
+		if (other.tag.Equals("LakdaNoPull") && other.gameObject.GetComponent<Rigidbody>() == null)
 		{
 			StartCoroutine(wait(other.gameObject));
 		}
@@ -562,7 +562,7 @@ public class VehicleController2017 : MonoBehaviour
 				}
 
 				GameObject effect = Instantiate(InputSystem.instance.fire_flame);
-				effect.gameObject.transform.SetParent(GameObject.FindGameObjectWithTag("Player").transform);
+				effect.transform.SetParent(GameObject.FindGameObjectWithTag("Player").transform);
 				effect.transform.localPosition = instance.fire_flame.transform.localPosition;
 
 				StartCoroutine(wait_overexplosion(other.gameObject));
@@ -575,14 +575,14 @@ public class VehicleController2017 : MonoBehaviour
 				instance.Wheel_Colliders[3].enabled = false;
 
 
-				int a = UnityEngine.Random.Range(1, 4);
-				if (PlayerPrefs.GetInt("Random_no_crash", 1) == a)
+				int random_no_crash = UnityEngine.Random.Range(1, 4);
+				if (PlayerPrefs.GetInt("Random_no_crash", 1) == random_no_crash)
 				{
-					PlayerPrefs.SetInt("Random_no_crash", a + 1);
+					PlayerPrefs.SetInt("Random_no_crash", random_no_crash + 1);
 				}
 				else
 				{
-					PlayerPrefs.SetInt("Random_no_crash", a);
+					PlayerPrefs.SetInt("Random_no_crash", random_no_crash);
 				}
 				if (PlayerPrefs.GetInt("Random_no_crash", 1) == 1)
 				{
@@ -694,7 +694,7 @@ public class VehicleController2017 : MonoBehaviour
 				}
 
 				GameObject effect = Instantiate(InputSystem.instance.fire_flame);
-				effect.gameObject.transform.SetParent(GameObject.FindGameObjectWithTag("Player").transform);
+				effect.transform.SetParent(GameObject.FindGameObjectWithTag("Player").transform);
 				effect.transform.localPosition = instance.fire_flame.transform.localPosition;
 
 				StartCoroutine(wait_overexplosion(other.gameObject));
@@ -705,15 +705,15 @@ public class VehicleController2017 : MonoBehaviour
 				instance.Wheel_Colliders[2].enabled = false;
 				instance.Wheel_Colliders[3].enabled = false;
 
-				int a = UnityEngine.Random.Range(1, 4);
+				int random_no_crash = UnityEngine.Random.Range(1, 4);
 
-				if (PlayerPrefs.GetInt("Random_no_crash", 1) == a)
+				if (PlayerPrefs.GetInt("Random_no_crash", 1) == random_no_crash)
 				{
-					PlayerPrefs.SetInt("Random_no_crash", a + 1);
+					PlayerPrefs.SetInt("Random_no_crash", random_no_crash + 1);
 				}
 				else
 				{
-					PlayerPrefs.SetInt("Random_no_crash", a);
+					PlayerPrefs.SetInt("Random_no_crash", random_no_crash);
 				}
 				if (PlayerPrefs.GetInt("Random_no_crash", 1) == 1)
 				{
