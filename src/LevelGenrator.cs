@@ -1110,11 +1110,11 @@ public class LevelGenrator : MonoBehaviour
         {
             string[] decs = hurdle7_data[a].Split(' ');
 
-            GameObject obj = Instantiate(hurdle7);
+            GameObject hurdle7_obj = Instantiate(hurdle7);
 
-            obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
-            obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
-            obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
+            hurdle7_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            hurdle7_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            hurdle7_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_hurdle4(string[] hurdle4_data)
@@ -1123,11 +1123,11 @@ public class LevelGenrator : MonoBehaviour
         {
             string[] decs = hurdle4_data[a].Split(' ');
 
-            GameObject objt = Instantiate(hurdle4);
+            GameObject hurdle4_obj = Instantiate(hurdle4);
 
-            objt.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
-            objt.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
-            objt.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
+            hurdle4_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            hurdle4_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            hurdle4_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void Generate_hurdle9(string[] hurdle9_data)
@@ -1136,11 +1136,11 @@ public class LevelGenrator : MonoBehaviour
         {
             string[] decs = hurdle9_data[a].Split(' ');
 
-            GameObject ojjj = Instantiate(hurdle9);
+            GameObject hurdle9_obj = Instantiate(hurdle9);
 
-            ojjj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
-            ojjj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
-            ojjj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
+            hurdle9_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            hurdle9_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            hurdle9_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateSupport(string[] support_data)
@@ -1175,11 +1175,11 @@ public class LevelGenrator : MonoBehaviour
         {
             string[] decs = Bomb_data[a].Split(' ');
 
-            GameObject bombb_obj = Instantiate(bomb);
+            GameObject bomb_obj = Instantiate(bomb);
 
-            bombb_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
-            bombb_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
-            bombb_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
+            bomb_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            bomb_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            bomb_obj.transform.localScale = new Vector3(float.Parse(decs[6], CultureInfo.InvariantCulture), float.Parse(decs[7], CultureInfo.InvariantCulture), float.Parse(decs[8], CultureInfo.InvariantCulture));
         }
     }
     void GenerateSupport_WoodenRight(string[] WoodenRight_data)
@@ -1215,10 +1215,10 @@ public class LevelGenrator : MonoBehaviour
         {
             string[] decs = SpawnPoint_data[a].Split(' ');
 
-            GameObject WoodenRight_obj = Instantiate(SpawnPoint);
+            GameObject SpawnPoint_obj = Instantiate(SpawnPoint);
 
-            WoodenRight_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
-            WoodenRight_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            SpawnPoint_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            SpawnPoint_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
         }
     }
     void GenerateBridge(string[] Bridge_data)
@@ -1228,10 +1228,10 @@ public class LevelGenrator : MonoBehaviour
         {
             string[] decs = Bridge_data[a].Split(' ');
 
-            GameObject WoodenRight_obj = Instantiate(Bridge);
+            GameObject Bridge_obj = Instantiate(Bridge);
 
-            WoodenRight_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
-            WoodenRight_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
+            Bridge_obj.transform.position = new Vector3(float.Parse(decs[0], CultureInfo.InvariantCulture), float.Parse(decs[1], CultureInfo.InvariantCulture), float.Parse(decs[2], CultureInfo.InvariantCulture));
+            Bridge_obj.transform.rotation = Quaternion.Euler(new Vector3(float.Parse(decs[3], CultureInfo.InvariantCulture), float.Parse(decs[4], CultureInfo.InvariantCulture), float.Parse(decs[5], CultureInfo.InvariantCulture)));
         }
     }
     void GenerateCylinderWoodn2(string[] CylinderWoodn2_data)
