@@ -5,16 +5,16 @@ using UnityEngine.UI;
 using UnityEngine.SocialPlatforms.Impl;
 using Firebase.Analytics;
 public class CarAction : MonoBehaviour {
-	int i,a;
+	int log_count, collected_percent;
     float total_Driving_time;
     int[] LevelScores3 = new int[] { 1000, 1000, 1000, 1000, 1000, 1000, 1000, 1000, 1000, 1000 };
     int[] LevelScores2 = new int[] { 700, 700, 700, 700, 700, 700, 700, 700, 700, 700 };
     int[] LevelScores1 = new int[] { 400, 400, 400, 400, 400, 400, 400, 400, 400, 400 };
     int get_coin,bonus,star_temp;
-    int j, shown_bonus;
+    int shown_coin, shown_bonus;
     // Use this for initialization
     void Start () {
-		i = 0;
+		log_count = 0;
     }
 	
 	// Update is called once per frame
@@ -45,7 +45,7 @@ public class CarAction : MonoBehaviour {
 				else
 				{
 					print("level 10 completed mode 1-------- mode 2 level 1 open");
-					PlayerPrefs.SetInt("Mode_2_LockLevelID" + (0), 0);
+					PlayerPrefs.SetInt("Mode_2_LockLevelID" + 0, 0);
 				}
                 StartCoroutine(levelComplete());
             }
@@ -60,9 +60,9 @@ public class CarAction : MonoBehaviour {
                 else
                 {
 					print("level 10 completed in mode 2-------- mode 3 level 1 open");
-                    PlayerPrefs.SetInt("Mode_3_LockLevelID" + (0), 0);
+                    PlayerPrefs.SetInt("Mode_3_LockLevelID" + 0, 0);
                 }
-                StartCoroutine(levelComplete1());
+                StartCoroutine(Mode_2_levelComplete());
 			}
 			else if (PlayerPrefs.GetString("GameMode", "Desert") == "Volcano")
 			{
@@ -75,9 +75,9 @@ public class CarAction : MonoBehaviour {
 				else
 				{
 					print("level 10 completed in mode 2-------- mode 3 level 1 open");
-                    PlayerPrefs.SetInt("Mode_4_LockLevelID" + (0), 0);
+                    PlayerPrefs.SetInt("Mode_4_LockLevelID" + 0, 0);
                 }
-                StartCoroutine(levelComplete3());
+                StartCoroutine(Mode_3_levelComplete());
             }
 
             if (PlayerPrefs.GetInt("Sound",0)==0)
@@ -87,14 +87,14 @@ public class CarAction : MonoBehaviour {
         }
         if (other.tag == "LakdaPdvanoTag" )
         {
-            i = 0;
+            log_count = 0;
             print("LakdaPdvanoTag ===================== ");
 
 			StartCoroutine(lakdaPdvaniMethod());
         }
         if (other.tag == "Start")
         {
-			i = 0;
+			log_count = 0;
             print("start time ===================== ");
             PlayerPrefs.SetInt("gameStart",1);
         }
@@ -163,10 +163,10 @@ public class CarAction : MonoBehaviour {
 
 
 		VehicleController2017.instance.car_sound.Stop ();
-		a =  (PlayerPrefs.GetInt ("Collected_coin", 0)*100)/InputSystem.instance.coins_par_levels[PlayerPrefs.GetInt("LevelID", 0)];
-		print ("int a------------ >%%%%%%%%%%%55  " + a);
+		collected_percent =  (PlayerPrefs.GetInt ("Collected_coin", 0)*100)/InputSystem.instance.coins_par_levels[PlayerPrefs.GetInt("LevelID", 0)];
+		print ("collected_percent------------ >%%%%%%%%%%%55  " + collected_percent);
 
-		if (a >= 90)
+		if (collected_percent >= 90)
 		{
 			if (star_temp == 1)
 				bonus = 125;
@@ -175,7 +175,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 500;
 		}
-		else if (a >= 80)
+		else if (collected_percent >= 80)
 		{
 			if (star_temp == 1)
 				bonus = 100;
@@ -184,7 +184,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 400;
 		}
-		else if (a >= 70)
+		else if (collected_percent >= 70)
 		{
 			if (star_temp == 1)
 				bonus = 75;
@@ -193,7 +193,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 300;
 		}
-		else if (a >= 60)
+		else if (collected_percent >= 60)
 		{
 			if (star_temp == 1)
 				bonus = 50;
@@ -202,7 +202,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 200;
 		}
-		else if (a >= 50)
+		else if (collected_percent >= 50)
 		{
 			if (star_temp == 1)
 				bonus = 25;
@@ -380,7 +380,7 @@ public class CarAction : MonoBehaviour {
 		InputSystem.instance.up_arrow_flag = false;
 	}
 
-	IEnumerator levelComplete1()
+	IEnumerator Mode_2_levelComplete()
 	{
 		
 		yield return new WaitForSeconds (2f);
@@ -440,10 +440,10 @@ public class CarAction : MonoBehaviour {
 
 
 		VehicleController2017.instance.car_sound.Stop ();
-		a =  (PlayerPrefs.GetInt ("Collected_coin", 0)*100)/InputSystem.instance.coins_11_20_levels[PlayerPrefs.GetInt("LevelID", 0)];
-		print ("int a------------ >%%%%%%%%%%%55  " + a);
+		collected_percent =  (PlayerPrefs.GetInt ("Collected_coin", 0)*100)/InputSystem.instance.coins_11_20_levels[PlayerPrefs.GetInt("LevelID", 0)];
+		print ("collected_percent------------ >%%%%%%%%%%%55  " + collected_percent);
 
-		if (a >= 90)
+		if (collected_percent >= 90)
 		{
 			if (star_temp == 1)
 				bonus = 125;
@@ -452,7 +452,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 500;
 		}
-		else if (a >= 80)
+		else if (collected_percent >= 80)
 		{
 			if (star_temp == 1)
 				bonus = 100;
@@ -461,7 +461,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 400;
 		}
-		else if (a >= 70)
+		else if (collected_percent >= 70)
 		{
 			if (star_temp == 1)
 				bonus = 75;
@@ -470,7 +470,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 300;
 		}
-		else if (a >= 60)
+		else if (collected_percent >= 60)
 		{
 			if (star_temp == 1)
 				bonus = 50;
@@ -479,7 +479,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 200;
 		}
-		else if (a >= 50)
+		else if (collected_percent >= 50)
 		{
 			if (star_temp == 1)
 				bonus = 25;
@@ -554,7 +554,7 @@ public class CarAction : MonoBehaviour {
 		InputSystem.instance.up_arrow_flag = false;
 	}
 
-    IEnumerator levelComplete3()
+    IEnumerator Mode_3_levelComplete()
 	{
 
 		yield return new WaitForSeconds (2f);
@@ -613,10 +613,10 @@ public class CarAction : MonoBehaviour {
 
 
 		VehicleController2017.instance.car_sound.Stop ();
-		a =  (PlayerPrefs.GetInt ("Collected_coin", 0)*100)/InputSystem.instance.coins_21_30_levels[PlayerPrefs.GetInt("LevelID", 0)];
-		print ("int a------------ >%%%%%%%%%%%55  " + a);
+		collected_percent =  (PlayerPrefs.GetInt ("Collected_coin", 0)*100)/InputSystem.instance.coins_21_30_levels[PlayerPrefs.GetInt("LevelID", 0)];
+		print ("collected_percent------------ >%%%%%%%%%%%55  " + collected_percent);
 
-		if (a >= 90)
+		if (collected_percent >= 90)
 		{
 			if (star_temp == 1)
 				bonus = 125;
@@ -625,7 +625,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 500;
 		}
-		else if (a >= 80)
+		else if (collected_percent >= 80)
 		{
 			if (star_temp == 1)
 				bonus = 100;
@@ -634,7 +634,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 400;
 		}
-		else if (a >= 70)
+		else if (collected_percent >= 70)
 		{
 			if (star_temp == 1)
 				bonus = 75;
@@ -643,7 +643,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 300;
 		}
-		else if (a >= 60)
+		else if (collected_percent >= 60)
 		{
 			if (star_temp == 1)
 				bonus = 50;
@@ -652,7 +652,7 @@ public class CarAction : MonoBehaviour {
 			else if (star_temp == 3 )
 				bonus = 200;
 		}
-		else if (a >= 50)
+		else if (collected_percent >= 50)
 		{
 			if (star_temp == 1)
 				bonus = 25;
@@ -729,11 +729,11 @@ public class CarAction : MonoBehaviour {
     }
     IEnumerator count_score(Text scorecount)
     {
-        if (j <= get_coin)
+        if (shown_coin <= get_coin)
         {
-            scorecount.text = j.ToString();
+            scorecount.text = shown_coin.ToString();
             yield return new WaitForSeconds(0.05f);
-            j += 20;
+            shown_coin += 20;
             StartCoroutine(count_score(scorecount));
         }
     }
@@ -871,15 +871,15 @@ public class CarAction : MonoBehaviour {
 	}
     IEnumerator lakdaPdvaniMethod()
     {
-        print ("i===================== > " + i);
+        print ("log_count===================== > " + log_count);
 
 		GameObject obj=Instantiate (VehicleController2017.instance.Wooden_lakda);
 
-		if (i == 0) {
+		if (log_count == 0) {
 			obj.transform.position = new Vector3 (197.0f, 35.0f, 220f);
 			obj.GetComponent<Rigidbody>().mass=45f;
 
-		} else if (i == 1) {
+		} else if (log_count == 1) {
 			obj.transform.position = new Vector3 (197f, 45f, 234f);
 			obj.GetComponent<Rigidbody>().mass=45f;
 
@@ -887,9 +887,9 @@ public class CarAction : MonoBehaviour {
 			obj.transform.position = new Vector3 (197f, 53f, 253f);
 			obj.GetComponent<Rigidbody>().mass=40f;
 		}
-		i++;
+		log_count++;
         yield return new WaitForSeconds(8f);
-        if (i <= 2)
+        if (log_count <= 2)
         {
             StartCoroutine(lakdaPdvaniMethod());
         }
