@@ -92,9 +92,9 @@ public class HighlightNearestFace : MonoBehaviour
 
 		// If a face has zero distinct indices, 0/0 gives a NaN center. A NaN distance never passes
 		// the less-than test, so that face is never chosen.
-		center.x /= (float) len;
-		center.y /= (float) len;
-		center.z /= (float) len;
+		center.x /= len;
+		center.y /= len;
+		center.z /= len;
 
 		return center;
 	}

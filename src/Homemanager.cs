@@ -64,7 +64,7 @@ public class Homemanager : MonoBehaviour
    
     void Start(){  
         Time.timeScale = 1.0f;
-        GreedyGame.Runtime.GreedyGameAgent. Instance.startEventRefresh();
+        GreedyGame.Runtime.GreedyGameAgent.Instance.startEventRefresh();
         instance = this;
         if (PlayerPrefs.GetString("scene_name", "Splash") == "Splash")
         {
@@ -254,8 +254,7 @@ public class Homemanager : MonoBehaviour
                 loader_level_scn.SetActive(true);
                 PlayerPrefs.SetInt("LevelID", level_id);
                 PlayerPrefs.SetInt("SpawnPointNo", 0);
-                int currentlevelNo = PlayerPrefs.GetInt("LevelID");
-                print("Mode 1 = Level no----- > =================>" + currentlevelNo);
+                print("Mode 1 = Level no----- > =================>" + PlayerPrefs.GetInt("LevelID"));
                 SceneManager.LoadSceneAsync("tarrein 2");
             }
             else
@@ -273,8 +272,7 @@ public class Homemanager : MonoBehaviour
                 loader_level_scn.SetActive(true);
                 PlayerPrefs.SetInt("LevelID", level_id);
                 PlayerPrefs.SetInt("SpawnPointNo", 0);
-                int currentlevelNo = PlayerPrefs.GetInt("LevelID");
-                print("Mode 2 = Level no----- > =================>" + currentlevelNo);
+                print("Mode 2 = Level no----- > =================>" + PlayerPrefs.GetInt("LevelID"));
                 SceneManager.LoadSceneAsync("tarrein 2");
             }
             else
@@ -293,8 +291,7 @@ public class Homemanager : MonoBehaviour
                 loader_level_scn.SetActive(true);
                 PlayerPrefs.SetInt("LevelID", level_id);
                 PlayerPrefs.SetInt("SpawnPointNo", 0);
-                int currentlevelNo = PlayerPrefs.GetInt("LevelID");
-                print("Mode 2 = Level no----- > =================>" + currentlevelNo);
+                print("Mode 2 = Level no----- > =================>" + PlayerPrefs.GetInt("LevelID"));
                 SceneManager.LoadSceneAsync("tarrein 2");
             }
             else
@@ -504,7 +501,7 @@ public class Homemanager : MonoBehaviour
             }
             else{
                 shopWindow.SetActive(true);
-                Shop_window_text.text = Values[ID] - PlayerPrefs.GetInt("TotalCoins") + " ."; ;
+                Shop_window_text.text = Values[ID] - PlayerPrefs.GetInt("TotalCoins") + " .";
             }
         }
         else{

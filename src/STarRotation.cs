@@ -26,13 +26,13 @@ public class STarRotation : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Star_partical_1_1 = Instantiate(Star_partical_1, Vector3.zero, Quaternion.identity).gameObject;
+        Star_partical_1_1 = Instantiate(Star_partical_1, Vector3.zero, Quaternion.identity);
         Star_partical_1_1.transform.SetParent(gameObject.transform);
         Star_partical_1_1.transform.localPosition = Vector3.zero;
         Star_partical_1_1.transform.localRotation = Quaternion.identity;
         Star_partical_1_1.transform.localScale = new Vector3(1, 1, 1);
 
-        Star_partical_2_2 = Instantiate(Star_partical_2, Vector3.zero, Quaternion.identity).gameObject;
+        Star_partical_2_2 = Instantiate(Star_partical_2, Vector3.zero, Quaternion.identity);
         Star_partical_2_2.transform.SetParent(gameObject.transform);
         Star_partical_2_2.transform.localPosition = Vector3.zero;
         Star_partical_2_2.transform.localRotation = Quaternion.identity;
@@ -60,7 +60,7 @@ public class STarRotation : MonoBehaviour
             Destroy(Star_partical_1_1);
             Destroy(Star_partical_2_2);
 
-            StarCollect_partical_1 = Instantiate(StarCollect_partical, Vector3.zero, Quaternion.identity).gameObject;
+            StarCollect_partical_1 = Instantiate(StarCollect_partical, Vector3.zero, Quaternion.identity);
             StarCollect_partical_1.transform.SetParent(gameObject.transform);
             StarCollect_partical_1.transform.localPosition = Vector3.zero;
             StarCollect_partical_1.transform.localRotation = Quaternion.identity;

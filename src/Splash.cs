@@ -34,10 +34,8 @@ public class Splash : MonoBehaviour
 
     void Awake()
     {
-        GreedyGameAgent greedyGame = GreedyGameAgent.Instance;
-
         // Awake runs before Start, so event refresh is already running during the splash wait.
-        greedyGame.startEventRefresh();
+        GreedyGameAgent.Instance.startEventRefresh();
         print("abcd");
         PlayerPrefs.SetString("scene_name", "Splash");
     }

@@ -14,14 +14,14 @@ public class barrel_hardle : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		GameObject bf = (GameObject)Instantiate (barrel_fire);
+		GameObject bf = Instantiate (barrel_fire);
 		// The clone is parented first so the copied local values are measured from this barrel.
 		bf.transform.SetParent (this.gameObject.transform);
 		bf.transform.localPosition = barrel_fire_position.transform.localPosition;
 		bf.transform.localRotation = barrel_fire_position.transform.localRotation;
 		bf.transform.localScale = barrel_fire_position.transform.localScale;
 
-		GameObject bs = (GameObject)Instantiate (barrel_smoke);
+		GameObject bs = Instantiate (barrel_smoke);
 		bs.transform.SetParent (this.gameObject.transform);
 		bs.transform.localPosition = barrel_smoke_position.transform.localPosition;
 		bs.transform.localRotation = barrel_smoke_position.transform.localRotation;
