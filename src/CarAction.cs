@@ -721,7 +721,7 @@ public class CarAction : MonoBehaviour {
     {
         if (shown_bonus <= bonus)
         {
-            scorecount.text = (shown_bonus).ToString();
+            scorecount.text = shown_bonus.ToString();
             yield return new WaitForSeconds(0.02f);
             shown_bonus+=5;
             StartCoroutine(count(scorecount));

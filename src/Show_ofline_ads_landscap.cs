@@ -1,11 +1,11 @@
 /*
  * Shows locally cached promotional images in rotation on UI Images and opens the matching store
  * link on tap, and also has helpers that append coordinate rows to a text file. The display
- * methods share the counters i and j and the PlayerPrefs keys totalcount, App_ID and Applink plus
- * an index. i walks through image files in persistentDataPath named with a numeric suffix, and j
- * counts consecutive missing files. currentindex remembers the last image shown so
- * ClickonDownloadButton can open its link, which means a display call must come before a tap for
- * the link to match the image.
+ * methods share the counters nextindex and missedcount and the PlayerPrefs keys totalcount, App_ID
+ * and Applink plus an index. nextindex walks through image files in persistentDataPath named with
+ * a numeric suffix, and missedcount counts consecutive missing files. currentindex remembers the
+ * last image shown so ClickonDownloadButton can open its link, which means a display call must
+ * come before a tap for the link to match the image.
  */
 using System.IO;
 using UnityEngine;
@@ -34,10 +34,10 @@ public class Show_ofline_ads_landscap : MonoBehaviour
     }
 
     /// <summary>
-    /// i is the next file suffix to try and wraps at totalcount; j counts consecutive missing files
-    /// within one recursive call chain and ends the search at 3.
+    /// nextindex is the next file suffix to try and wraps at totalcount; missedcount counts
+    /// consecutive missing files within one recursive call chain and ends the search at 3.
     /// </summary>
-    int i = 0, j = 0;
+    int nextindex = 0, missedcount = 0;
 
     /// <summary>
     /// Grows with every SaveMap or SaveMap1 call and is never cleared, so each write puts every row
@@ -79,18 +79,18 @@ public class Show_ofline_ads_landscap : MonoBehaviour
         }
     }
     /// <summary>
-    /// Loads the file texture plus i into image and advances i. A missing file advances i and j and
-    /// retries recursively, and after three consecutive misses the call returns with the image
-    /// unchanged. Example with totalcount 3: i = 2 loads texture2, then i becomes 3, wraps to 0,
-    /// and App_ID is stored as 0.
+    /// Loads the file texture plus nextindex into image and advances nextindex. A missing file
+    /// advances nextindex and missedcount and retries recursively, and after three consecutive
+    /// misses the call returns with the image unchanged. Example with totalcount 3: nextindex = 2
+    /// loads texture2, then nextindex becomes 3, wraps to 0, and App_ID is stored as 0.
     /// </summary>
     public void ShowOfflineAds(Image image)
     {
-        print("i-----------------------ii-?   >>>   " + i);
-        // i wraps at totalcount, also when fewer promotions are cached than before.
-        if (i >= PlayerPrefs.GetInt("totalcount", 0))
+        print("i-----------------------ii-?   >>>   " + nextindex);
+        // nextindex wraps at totalcount, also when fewer promotions are cached than before.
+        if (nextindex >= PlayerPrefs.GetInt("totalcount", 0))
         {
-            i = 0;
+            nextindex = 0;
         }
         print("App_ID----------------------------------?      " + PlayerPrefs.GetInt("App_ID", 0));
         print("totalcount----------------------------------?      " + PlayerPrefs.GetInt("totalcount", 0));
@@ -101,41 +101,41 @@ public class Show_ofline_ads_landscap : MonoBehaviour
         }
         // LoadImage later replaces this 1x1 placeholder size with the decoded image's size.
         Texture2D texture = new Texture2D(1, 1);
-        print(" File.Exists-----------------------------?      " + File.Exists(Application.persistentDataPath + "/" + "texture" + i));
-        if (!File.Exists(Application.persistentDataPath + "/" + "texture" + i))
+        print(" File.Exists-----------------------------?      " + File.Exists(Application.persistentDataPath + "/" + "texture" + nextindex));
+        if (!File.Exists(Application.persistentDataPath + "/" + "texture" + nextindex))
         {
-            i++;
-            j++;
-            if (i == PlayerPrefs.GetInt("totalcount", 0))
+            nextindex++;
+            missedcount++;
+            if (nextindex == PlayerPrefs.GetInt("totalcount", 0))
             {
-                i = 0;
+                nextindex = 0;
             }
-            if (j == 3)
+            if (missedcount == 3)
             {
-                j = 0;
+                missedcount = 0;
                 return;
             }
             ShowOfflineAds(image);
         }
         else
         {
-            j = 0;
-            if (File.Exists(Application.persistentDataPath + "/" + "texture" + i))
+            missedcount = 0;
+            if (File.Exists(Application.persistentDataPath + "/" + "texture" + nextindex))
             {
-                texture.LoadImage(File.ReadAllBytes(Application.persistentDataPath + "/" + "texture" + i));
+                texture.LoadImage(File.ReadAllBytes(Application.persistentDataPath + "/" + "texture" + nextindex));
                 // Pivot (0, 0) is the sprite's bottom-left corner.
                 Sprite newsprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
                 image.sprite = newsprite;
                 image.gameObject.SetActive(true);
-                currentindex = i;
-                i++;
+                currentindex = nextindex;
+                nextindex++;
                 print("totalcount  ------------------  >     " + PlayerPrefs.GetInt("totalcount", 0));
-                if (i == PlayerPrefs.GetInt("totalcount", 0))
+                if (nextindex == PlayerPrefs.GetInt("totalcount", 0))
                 {
-                    i = 0;
+                    nextindex = 0;
                 }
                 // Stores the next suffix to show, not the one just shown.
-                PlayerPrefs.SetInt("App_ID", i);
+                PlayerPrefs.SetInt("App_ID", nextindex);
                 print("App_ID----------set ------------------------?   >>>   " + PlayerPrefs.GetInt("App_ID", 0));
             }
             else
@@ -152,10 +152,10 @@ public class Show_ofline_ads_landscap : MonoBehaviour
     /// </summary>
     public void ShowOfflineAds1(Image image, Image image1)
     {
-        print("i-----------------------ii-?   >>>   " + i);
-        if (i >= PlayerPrefs.GetInt("totalcount", 0))
+        print("i-----------------------ii-?   >>>   " + nextindex);
+        if (nextindex >= PlayerPrefs.GetInt("totalcount", 0))
         {
-            i = 0;
+            nextindex = 0;
         }
         print("App_ID----------------------------------?      " + PlayerPrefs.GetInt("App_ID", 0));
         print("totalcount----------------------------------?      " + PlayerPrefs.GetInt("totalcount", 0));
@@ -165,35 +165,35 @@ public class Show_ofline_ads_landscap : MonoBehaviour
         }
         Texture2D texture = new Texture2D(1, 1);
         Texture2D texture1 = new Texture2D(1, 1);
-        print(" File.Exists-----------------------------?      " + File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + i));
-        print(" File.Exists-----------------------------?      " + File.Exists(Application.persistentDataPath + "/" + "icon_texture" + i));
-        if (!File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + i) || !File.Exists(Application.persistentDataPath + "/" + "icon_texture" + i))
+        print(" File.Exists-----------------------------?      " + File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + nextindex));
+        print(" File.Exists-----------------------------?      " + File.Exists(Application.persistentDataPath + "/" + "icon_texture" + nextindex));
+        if (!File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + nextindex) || !File.Exists(Application.persistentDataPath + "/" + "icon_texture" + nextindex))
         {
-            i++;
-            j++;
-            print("count loop  of j ------------------  >     " + j);
-            if (i == PlayerPrefs.GetInt("totalcount", 0))
+            nextindex++;
+            missedcount++;
+            print("count loop  of j ------------------  >     " + missedcount);
+            if (nextindex == PlayerPrefs.GetInt("totalcount", 0))
             {
-                i = 0;
+                nextindex = 0;
             }
-            if (j == 3)
+            if (missedcount == 3)
             {
-                j = 0;
+                missedcount = 0;
                 return;
             }
             ShowOfflineAds1(image, image1);
         }
         else
         {
-            j = 0;
-            if (File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + i) && File.Exists(Application.persistentDataPath + "/" + "icon_texture" + i))
+            missedcount = 0;
+            if (File.Exists(Application.persistentDataPath + "/" + "landscape_texture" + nextindex) && File.Exists(Application.persistentDataPath + "/" + "icon_texture" + nextindex))
             {
-                texture.LoadImage(File.ReadAllBytes(Application.persistentDataPath + "/" + "icon_texture" + i));
+                texture.LoadImage(File.ReadAllBytes(Application.persistentDataPath + "/" + "icon_texture" + nextindex));
                 Sprite newsprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
                 image.sprite = newsprite;
                 image.gameObject.SetActive(true);
 
-                texture1.LoadImage(File.ReadAllBytes(Application.persistentDataPath + "/" + "landscape_texture" + i));
+                texture1.LoadImage(File.ReadAllBytes(Application.persistentDataPath + "/" + "landscape_texture" + nextindex));
                 Sprite newsprite1 = Sprite.Create(texture1, new Rect(0, 0, texture1.width, texture1.height), new Vector2(0, 0));
 
                 image1.sprite = newsprite1;
@@ -201,14 +201,14 @@ public class Show_ofline_ads_landscap : MonoBehaviour
 
 
 
-                currentindex = i;
-                i++;
+                currentindex = nextindex;
+                nextindex++;
                 print("totalcount  ------------------  >     " + PlayerPrefs.GetInt("totalcount", 0));
-                if (i == PlayerPrefs.GetInt("totalcount", 0))
+                if (nextindex == PlayerPrefs.GetInt("totalcount", 0))
                 {
-                    i = 0;
+                    nextindex = 0;
                 }
-                PlayerPrefs.SetInt("App_ID", i);
+                PlayerPrefs.SetInt("App_ID", nextindex);
             }
             else
             {
