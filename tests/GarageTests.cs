@@ -18,7 +18,7 @@ public class GarageTests : GameTest
     static int Count(string text, string part) => (text.Length - text.Replace(part, "").Length) / part.Length;
 
     [Fact]
-    public void J5_GarageStartSpawnsTheSavedCarOwnsTheDefaultsAndShowsItsState()
+    public void GarageStartSpawnsTheSavedCarOwnsTheDefaultsAndShowsItsState()
     {
         Garage(() =>
         {
@@ -50,7 +50,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J6_BrowsingWrapsOverTheFourCarsAndAnOwnedCarBecomesTheCar()
+    public void BrowsingWrapsOverTheFourCarsAndAnOwnedCarBecomesTheCar()
     {
         Garage();
         Do("click Homemanager PrevCar", "wait 0.6");
@@ -79,7 +79,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J7_BuyingACarTakesTwoPressesPaysItsValueAndOwnsIt()
+    public void BuyingACarTakesTwoPressesPaysItsValueAndOwnsIt()
     {
         Garage(() => PlayerPrefs.SetInt("TotalCoins", 6000));
         Do("click Homemanager NextCar", "wait 0.6", "click Homemanager purchaseCar Buy", "wait 0.7");
@@ -109,7 +109,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J8_TyresAreConfirmedBoughtAndSelected()
+    public void TyresAreConfirmedBoughtAndSelected()
     {
         Garage(() => PlayerPrefs.SetInt("TotalCoins", 800));
         Do("click Homemanager Buy_Tyre 1");
@@ -129,7 +129,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J9_PaintIsConfirmedBoughtAndSelected()
+    public void PaintIsConfirmedBoughtAndSelected()
     {
         Garage(() => PlayerPrefs.SetInt("TotalCoins", 800));
         Do("click Homemanager Buy_ColorPaint 2");
@@ -150,7 +150,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J10_CustomiseTabsSwitchAndAreStored()
+    public void CustomiseTabsSwitchAndAreStored()
     {
         Garage();
         Do("click Homemanager Select_customise_menu Tyre");
@@ -168,7 +168,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J11_SettingsMarkTheControlTypeAndSoundIcons()
+    public void SettingsMarkTheControlTypeAndSoundIcons()
     {
         Garage(() => { PlayerPrefs.SetInt("ControlType", 2); PlayerPrefs.SetInt("Music", 1); });
         Do("click Homemanager Set_Setting");
@@ -184,7 +184,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J12_MusicAndSoundSwitchOffAndOn()
+    public void MusicAndSoundSwitchOffAndOn()
     {
         Garage();
         var music = Obj("Music").GetComponent<AudioSource>();
@@ -203,7 +203,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J13_LevelSelectShowsTheModeItsUnlockedLevelsAndStars()
+    public void LevelSelectShowsTheModeItsUnlockedLevelsAndStars()
     {
         Garage(() =>
         {
@@ -229,7 +229,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J14_AnUnlockedLevelLoadsTheLevelSceneAndALockedOneAsksForThePreviousOne()
+    public void AnUnlockedLevelLoadsTheLevelSceneAndALockedOneAsksForThePreviousOne()
     {
         Garage(() => PlayerPrefs.SetInt("SpawnPointNo", 1));
         Do("click Homemanager SetTrue LevelCanvas", "click Homemanager SetTrue LevelPanel", "click Homemanager SelectLevel 1");
@@ -250,7 +250,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J15_FreeCoinsFromALoadedVideoAdd500()
+    public void FreeCoinsFromALoadedVideoAdd500()
     {
         Garage(() => PlayerPrefs.SetInt("TotalCoins", 100));
         Do("click Homemanager ClickOnGetCoin");
@@ -276,7 +276,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J16_TheGiftShowsWhileAnAdIsLoadedAndOpensIt()
+    public void TheGiftShowsWhileAnAdIsLoadedAndOpensIt()
     {
         Garage();
         Assert.True(Obj("Gift").activeSelf);
@@ -300,7 +300,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J17_BackKeyOnTheMainScreenOpensAndClosesTheExitPanel()
+    public void BackKeyOnTheMainScreenOpensAndClosesTheExitPanel()
     {
         Garage();
         Do("key Escape 0.02");
@@ -331,7 +331,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J18_ExitShowsTheAdThenTheThankYouPanelAndQuits()
+    public void ExitShowsTheAdThenTheThankYouPanelAndQuits()
     {
         Garage();
         Do("click Homemanager exitGame");
@@ -345,7 +345,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J18_RatingMovesTheEmojiAndTheTopRatingsOpenTheStorePage()
+    public void RatingMovesTheEmojiAndTheTopRatingsOpenTheStorePage()
     {
         Garage();
         Do("click Homemanager SetTrue ExitPanel", "click Homemanager Rate_emoj 3");
@@ -361,7 +361,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J19_TheStoreStoresPricesAndABuyWithoutAConnectionOpensTheNoInternetDialog()
+    public void TheStoreStoresPricesAndABuyWithoutAConnectionOpensTheNoInternetDialog()
     {
         Garage();
         for (int i = 0; i < 7; i++) Assert.Equal(Scenes.Prices[i], PlayerPrefs.GetString("price" + (i + 1)));
@@ -388,7 +388,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J21_CoordinateRowsAreAppendedTo123()
+    public void CoordinateRowsAreAppendedTo123()
     {
         string path = Path.Combine(Application.streamingAssetsPath, "123.txt");
         Garage();
@@ -400,7 +400,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J22_J23_EngagementAdAndPanelHelpers()
+    public void EngagementAdAndPanelHelpers()
     {
         Garage();
         Do("click Homemanager clickGreedyGamesAds unit7");
@@ -412,7 +412,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void J37_J39_TheSpinnerTurnsAndOpenGarageSpawnsTheCanvases()
+    public void TheSpinnerTurnsAndOpenGarageSpawnsTheCanvases()
     {
         Garage();
         var before = Obj("Spinner").transform.localRotation;

@@ -6,7 +6,7 @@ using Xunit;
 public class HighlightTests : GameTest
 {
     [Fact]
-    public void J38_TheFaceNearestTheMovingPointIsTheOnlyBlueOne()
+    public void TheFaceNearestTheMovingPointIsTheOnlyBlueOne()
     {
         Load(Scenes.Highlight);
         Do("wait 0.02");

@@ -23,7 +23,7 @@ public class LevelTests : GameTest
     static int Copies(string prefab) => Engine.Live().Count(g => g.name == prefab + "(Clone)" && g.activeInHierarchy);
 
     [Fact]
-    public void J24_TheLevelSpawnsTheSavedCarAndCameraAndHandsTheCarToInputSystem()
+    public void TheLevelSpawnsTheSavedCarAndCameraAndHandsTheCarToInputSystem()
     {
         Level(carId: 1);
         Assert.Equal("Car1(Clone)", Car.name);
@@ -39,7 +39,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J25_TheLevelFileIsBuiltWithItsFinishAndTheModesTextures()
+    public void TheLevelFileIsBuiltWithItsFinishAndTheModesTextures()
     {
         var culture = CultureInfo.CurrentCulture;
         CultureInfo.CurrentCulture = new CultureInfo("de-DE");
@@ -94,7 +94,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J26_TheTimerShowsTheTargetsAndCountsOnlyAfterTheStartLine()
+    public void TheTimerShowsTheTargetsAndCountsOnlyAfterTheStartLine()
     {
         Level(levelId: 2);
         Assert.Equal("LEVEL 3", Child("StarDescription", 0, 0, 0, 3).GetComponent<Text>().text);
@@ -122,7 +122,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J27_ArrowKeysAndSpaceDriveSteerAndBrakeTheCar()
+    public void ArrowKeysAndSpaceDriveSteerAndBrakeTheCar()
     {
         Level();
         Do("touch Start", "key UpArrow 0.5");
@@ -156,7 +156,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J28_ACoinSpinsAndIsCollectedOnce()
+    public void ACoinSpinsAndIsCollectedOnce()
     {
         Level();
         var coin = Obj("Coin");
@@ -174,7 +174,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J29_TheStartLineStartsTheRunAndTheLogTrapDropsThreeLogs()
+    public void TheStartLineStartsTheRunAndTheLogTrapDropsThreeLogs()
     {
         Level();
         Do("touch Start");
@@ -199,7 +199,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J30_FinishingInTimeGivesThreeStarsCoinsBonusAndUnlocksTheNextLevel()
+    public void FinishingInTimeGivesThreeStarsCoinsBonusAndUnlocksTheNextLevel()
     {
         Finish("Desert", 0, 15, 5, () => PlayerPrefs.SetInt("FireBase_Avail", 1));
         Assert.Equal(0, Pref("LockLevelID1"));
@@ -286,7 +286,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J31_ADesertWreckEndsTheRunOnceAndShowsTheFailPanelAfterThreeSeconds()
+    public void ADesertWreckEndsTheRunOnceAndShowsTheFailPanelAfterThreeSeconds()
     {
         Level();
         Do("touch Start", "touch over CarBody");
@@ -343,7 +343,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J32_ObstaclesPushStopOrBlowUpTheCarAndSavePointsAreCounted()
+    public void ObstaclesPushStopOrBlowUpTheCarAndSavePointsAreCounted()
     {
         Level();
         var body = Car.GetComponent<Rigidbody>();
@@ -371,7 +371,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J33_MudDirtiesTheTyresShowsParticlesAtFullThrottleAndWashesOff()
+    public void MudDirtiesTheTyresShowsParticlesAtFullThrottleAndWashesOff()
     {
         Level();
         Do("touch Start", "touch garo FR");
@@ -389,7 +389,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J34_PauseStopsTimeAndSoundsAndResumes()
+    public void PauseStopsTimeAndSoundsAndResumes()
     {
         Level();
         var music = Obj("Music").GetComponent<AudioSource>();
@@ -424,7 +424,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J35_TheCameraFollowsTheCarAndShakesForAboutASecondAfterAWreck()
+    public void TheCameraFollowsTheCarAndShakesForAboutASecondAfterAWreck()
     {
         Level();
         var camera = Obj("Main Camera(Clone)").transform;
@@ -442,7 +442,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J36_FireBarrelsCarryFireAndSmokeAtTheirPlaceholders()
+    public void FireBarrelsCarryFireAndSmokeAtTheirPlaceholders()
     {
         Level();
         var barrel = Obj("FireBarrelRight(Clone)").transform;

@@ -28,7 +28,7 @@ public class PromotionTests : GameTest
     static int Shown(string image) => Obj(image).GetComponent<Image>().sprite.texture.width;
 
     [Fact]
-    public void J20_CachedPromotionsAreShownAndOpenTheirLinks()
+    public void CachedPromotionsAreShownAndOpenTheirLinks()
     {
         Cache("texture0", 10);
         Cache("texture1", 11);

@@ -11,7 +11,7 @@ using Xunit;
 public class SplashTests : GameTest
 {
     [Fact]
-    public void J1_SplashStartsAdRefreshClearsGiftAndLoadsTheGarageAfterFourSeconds()
+    public void SplashStartsAdRefreshClearsGiftAndLoadsTheGarageAfterFourSeconds()
     {
         Load(Scenes.Splash, () => PlayerPrefs.SetInt("Gift", 1));
         Assert.Contains("GreedyGame: event refresh started", Output);
@@ -24,7 +24,7 @@ public class SplashTests : GameTest
     }
 
     [Fact]
-    public void J2_DownloadFileSavesAServedFileAndLogsProgress()
+    public void DownloadFileSavesAServedFileAndLogsProgress()
     {
         var listener = new HttpListener();
         int port = 20000 + Environment.ProcessId % 20000;
@@ -56,7 +56,7 @@ public class SplashTests : GameTest
     }
 
     [Fact]
-    public void J3_RemindersAreCancelledThenOneHundredScheduledOneAFrameThreeDaysApart()
+    public void RemindersAreCancelledThenOneHundredScheduledOneAFrameThreeDaysApart()
     {
         NotificationManager.SendWithAppIcon(TimeSpan.FromDays(1), "old", "old", Color.white, NotificationIcon.Bell);
         Load(Scenes.Splash);
@@ -71,7 +71,7 @@ public class SplashTests : GameTest
     }
 
     [Fact]
-    public void J4_SplashButtonsHideAnObjectAndQuit()
+    public void SplashButtonsHideAnObjectAndQuit()
     {
         Load(Scenes.Splash);
         Do("click Splash setFalse Logo");
