@@ -259,7 +259,7 @@ public class Homemanager : MonoBehaviour
             }
             else
             {
-                toast_msg.gameObject.SetActive(true);
+                toast_msg.SetActive(true);
                 StartCoroutine(Display());
 
                 toast_msg.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Please, Complete Previous Level First.";
@@ -277,7 +277,7 @@ public class Homemanager : MonoBehaviour
             }
             else
             {
-                toast_msg.gameObject.SetActive(true);
+                toast_msg.SetActive(true);
                 StartCoroutine(Display());
 
                 toast_msg.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Please, Complete Previous Level First.";
@@ -296,7 +296,7 @@ public class Homemanager : MonoBehaviour
             }
             else
             {
-                toast_msg.gameObject.SetActive(true);
+                toast_msg.SetActive(true);
                 StartCoroutine(Display());
 
                 toast_msg.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Please, Complete Previous Level First.";
@@ -308,7 +308,7 @@ public class Homemanager : MonoBehaviour
     IEnumerator Display()
     {
         yield return new WaitForSeconds(2.5f);
-        toast_msg.gameObject.SetActive(false);
+        toast_msg.SetActive(false);
     }
 
     public void clickOnContinus()
@@ -333,8 +333,8 @@ public class Homemanager : MonoBehaviour
  
     public void NextCar()
     {
-        nextBtn.gameObject.SetActive(false);
-        prevBtn.gameObject.SetActive(false);
+        nextBtn.SetActive(false);
+        prevBtn.SetActive(false);
         if (ID == 3)
         {
             ID = -1;
@@ -355,8 +355,8 @@ public class Homemanager : MonoBehaviour
 
     public void PrevCar()
     {
-        nextBtn.gameObject.SetActive(false);
-        prevBtn.gameObject.SetActive(false);
+        nextBtn.SetActive(false);
+        prevBtn.SetActive(false);
         if (ID == 0)
         {
             ID = 4;
@@ -475,8 +475,8 @@ public class Homemanager : MonoBehaviour
         Buy.transform.GetChild(0).GetComponent<Text>().text = string.Empty + Values[ID];
 
         Instantiate(car[ID], car_position.transform.position, car_position.transform.rotation);
-        nextBtn.gameObject.SetActive(true);
-        prevBtn.gameObject.SetActive(true);
+        nextBtn.SetActive(true);
+        prevBtn.SetActive(true);
         UIObject_arrow.GetComponent<Animator>().Play("CarSelectArrowAnim", -1, 0);
     }
 
@@ -750,12 +750,12 @@ public class Homemanager : MonoBehaviour
         for (int i = 0; i < 5; i++){
             if (PlayerPrefs.GetInt("ControlType", 1) == i){
                 Select_control.transform.GetChild(i).GetComponent<Image>().color = new Color32(0, 246, 255, 255);
-                Select_control.transform.GetChild(i).GetComponent<Transform>().localScale = new Vector3(1.2f,1.2f,1);
+                Select_control.transform.GetChild(i).localScale = new Vector3(1.2f,1.2f,1);
             }
             else
             {
                 Select_control.transform.GetChild(i).GetComponent<Image>().color = new Color32(255, 255, 255, 255);
-                Select_control.transform.GetChild(i).GetComponent<Transform>().localScale = new Vector3(0.9f, 0.9f, 1);
+                Select_control.transform.GetChild(i).localScale = new Vector3(0.9f, 0.9f, 1);
             }
         }
 
@@ -782,11 +782,11 @@ public class Homemanager : MonoBehaviour
         for (int j = 0; j < 5; j++)
         {
             Select_control.transform.GetChild(j).GetComponent<Image>().color = new Color32(255, 255, 255, 255);
-            Select_control.transform.GetChild(j).GetComponent<Transform>().localScale = new Vector3(0.9f, 0.9f, 1);
+            Select_control.transform.GetChild(j).localScale = new Vector3(0.9f, 0.9f, 1);
         }
 
         Select_control.transform.GetChild(i).GetComponent<Image>().color = new Color32(0, 246, 255, 255);
-        Select_control.transform.GetChild(i).GetComponent<Transform>().localScale = new Vector3(1.2f, 1.2f, 1);
+        Select_control.transform.GetChild(i).localScale = new Vector3(1.2f, 1.2f, 1);
 
         PlayerPrefs.SetInt("ControlType", i);
 

@@ -45,7 +45,7 @@ public class STarRotation : MonoBehaviour
     {
         // Turns -100 degrees per second about local Y; multiplying by deltaTime keeps the speed
         // the same at any frame rate.
-        gameObject.GetComponent<Transform>().Rotate(0, -100 * Time.deltaTime, 0);
+        transform.Rotate(0, -100 * Time.deltaTime, 0);
     }
 
     void OnTriggerEnter(Collider other)
