@@ -124,9 +124,10 @@ public class BombControl : MonoBehaviour
                     VehicleController2017.instance.Wheel_Colliders[1].enabled = false;
                     VehicleController2017.instance.Wheel_Colliders[2].enabled = false;
                     VehicleController2017.instance.Wheel_Colliders[3].enabled = false;
-                    // The int overload of Range excludes its maximum, so random_no_crash is 1, 2 or 3. If it
-                    // matches the stored pattern, it is bumped by one; for example, stored 2 and
-                    // rolled 2 gives 3. As a result, a pattern never repeats on consecutive runs.
+                    // The int overload of Range excludes its maximum, so random_no_crash is 1, 2
+                    // or 3. If it matches the stored pattern, it is bumped by one; for example,
+                    // stored 2 and rolled 2 gives 3. As a result, a pattern never repeats on
+                    // consecutive runs.
                     // Pattern 4 can occur only when 3 was stored and 3 is rolled.
                     int random_no_crash = UnityEngine.Random.Range(1, 4);
                     if (PlayerPrefs.GetInt("Random_no_crash", 1) == random_no_crash)
